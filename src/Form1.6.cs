@@ -45,7 +45,7 @@ namespace QP_V4
             public string Dir_Copy;
             public int MoveIndex;
             public int Indx_Copy;
-            public Rectangle BMCadrDisp;
+            public Bitmap BMCadrDisp;
 
             public int width;
             public int height;
@@ -87,6 +87,23 @@ namespace QP_V4
             public int res12;
             public int res13;
             public int res14;
+            public int res15;
+            public int res16;
+            public int res17;
+            public int res18;
+            public int res19;
+            public int res20;
+            public int res21;
+            public int res22;
+            public int res23;
+            public int res24;
+            public int res25;
+            public int res26;
+            public int res27;
+            public int res28;
+            public int res29;
+            public int res30;
+            public int res31;
 
             public int Strat_A;
             public int Strat_B;
@@ -96,8 +113,13 @@ namespace QP_V4
 
             public int ExportDir;
 
-            public bool DATA;
-            public bool MainBord;
+            public int Time;
+            public int Gama;
+            public int Remote;
+            public int RemoteReg;
+
+            public int DATA;
+            public int MainBord;
         }
         /// <summary>
         /// One clip inside a program. A null Mode marks a free slot. "V" is a vector clip and "T"
@@ -179,7 +201,7 @@ namespace QP_V4
             public int Res30;
             public int Res31;
             public Point OffsetText;
-            public byte SlowSpeed;
+            public int SlowSpeed;
 
         }
 

@@ -50,6 +50,10 @@ namespace QP_V4
             public Bitmap BMCadrDisp;
             public int[] Prog;
             public int MoveIndex;
+            public byte Time;
+            public byte[] Gama;
+            public int Remote;
+            public int RemoteReg;
         }
         public project Prj;
         private byte[] ConfigDB = new byte[512];
@@ -240,7 +244,7 @@ namespace QP_V4
         /// Same layout as the film writer: a 32-byte header, int64 end offsets, then the encoded
         /// frames. It throws on a missing or short file, which Play_Export catches.
         /// </summary>
-        public Image QPFilm_Read(string dir, int f)
+        public static Image QPFilm_Read(string dir, int f)
         {
             BinaryReader BIN = new BinaryReader(System.IO.File.Open(dir, FileMode.Open));
 

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using WMPLib;
 
-using QP_3D;
 
 namespace QP_V4
 {

@@ -1,0 +1,30 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+namespace QP_V4
+{
+    public class Form_Converter_PIC : Form
+    {
+        public string dir_Base = "";
+        public string dir_Out = "";
+        public ImageFormat FormatSave = ImageFormat.Jpeg;
+        public int MaxFrame = 0;
+        public int P_Width;
+        public int P_Height;
+
+        public Form_Converter_PIC()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.Name = "Form_Converter_PIC";
+            this.Text = "Form_Converter_PIC";
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+namespace QP_V4
+{
+    public class Form_Export1 : Form
+    {
+        public Bitmap bmScreen = new Bitmap(100, 100);
+        public Form_Export_QPD.project Prj;
+        public int[] Prog_FramMax = new int[100];
+        public Form_Export_QPD.Mo[,] MOV = new Form_Export_QPD.Mo[100, 100];
+
+        public Form_Export1()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.Name = "Form_Export1";
+            this.Text = "Form_Export1";
+            this.ResumeLayout(false);
+        }
+    }
+}
