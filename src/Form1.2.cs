@@ -82,7 +82,6 @@ namespace QP_V4
                             MOV[P_Indx, m].T_Angel = MOV[P_Indx, m + 1].T_Angel;
                             MOV[P_Indx, m].T_Angel_Offset = MOV[P_Indx, m + 1].T_Angel_Offset;
                         }
-                        Prj.MoveIndex = 0;
                         // Selection moves to the clip before the deleted one. Deleting slot 0
                         // leaves M_Indx at -1, which the guard above treats as no selection.
                         M_Indx--;

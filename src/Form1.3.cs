@@ -587,6 +587,7 @@ namespace QP_V4
                                 // free. The previous selection is then restored.
                                 Prj.MoveIndex--;
                                 MOV[P_Indx, M_Indx].Mode = null;
+                                MOV[P_Indx, M_Indx].Name = null;
                                 MOV[P_Indx, M_Indx].BaseDir = null;
                                 MOV[P_Indx, M_Indx].dir = null;
 

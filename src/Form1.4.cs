@@ -87,10 +87,11 @@ namespace QP_V4
                             }
                             else
                             {
-                                // Cancel rollback. Clearing Mode frees the slot again; the
-                                // CadrDisp and Name left behind are ignored while Mode is null.
+                                // Cancel rollback. Clearing Mode frees the slot again, and
+                                // clearing Name keeps the savers from writing it.
                                 Prj.MoveIndex--;
                                 MOV[P_Indx, M_Indx].Mode = null;
+                                MOV[P_Indx, M_Indx].Name = null;
                                 MOV[P_Indx, M_Indx].BaseDir = null;
                                 MOV[P_Indx, M_Indx].dir = null;
                                 M_Indx = tempMIndx;
@@ -172,6 +173,7 @@ namespace QP_V4
                             {
                                 Prj.MoveIndex--;
                                 MOV[P_Indx, M_Indx].Mode = null;
+                                MOV[P_Indx, M_Indx].Name = null;
                                 MOV[P_Indx, M_Indx].BaseDir = null;
                                 MOV[P_Indx, M_Indx].dir = null;
                                 M_Indx = tempMIndx;

@@ -511,7 +511,7 @@ namespace QP_V4
         /// <summary>
         /// Moves vScrollBar2 so the selected program stays on screen. Rows are 20 pixels high: a
         /// pictureBox3 height of 215 gives H = 200/20 - 1 = 9 rows. From the top, each active
-        /// program takes one row, and each clip with a non-zero CadrDisp takes one more. Vis counts
+        /// program takes one row, and each clip with a film path takes one more. Vis counts
         /// the program rows that fit.
         /// </summary>
         private void vScrollBar2_Enshore_Visable()
@@ -528,7 +528,7 @@ namespace QP_V4
                     count++;
                     for (int M = 0; M < Fixa; M++)
                     {
-                        if (MOV[P, M].CadrDisp.Width > 0 && MOV[P, M].CadrDisp.Height > 0)
+                        if (!string.IsNullOrEmpty(MOV[P, M].dir))
                         {
                             if(count > H -1){
                                 // Setting both counters to Fixa ends both loops once the visible
@@ -594,8 +594,6 @@ namespace QP_V4
                             MOV[P_Indx, i].lenth_real = 0;
                             MOV[P_Indx, i].Name = null;
                             MOV[P_Indx, i].stop = 0;
-                            // Zeroing CadrDisp takes the clip's row out of the count in
-                            // vScrollBar2_Enshore_Visable.
                             MOV[P_Indx, i].CadrDisp.Width = 0;
                             MOV[P_Indx, i].CadrDisp.Height = 0;
                         }

@@ -13,10 +13,10 @@ namespace QP_V4
 		{
 			timer1.Stop();
 			bool programma=false;
-			// Row index from the click height: an 18-pixel header, then 20 pixels per row. Y=58
-			// gives (58-18)/20 = 2. Integer division truncates toward zero, so Y from 0 to 37 all
-			// give row 0.
-			int line=(e.Location.Y-18)/20;
+			// Row index from the click height: Tree draws row i from y = 25 + 20i, after a 25-pixel
+			// header. Y=70 gives (70-25)/20 = 2. Integer division truncates toward zero, so Y from 6
+			// to 44 all give row 0.
+			int line=(e.Location.Y-25)/20;
 			
 			// With remote control on, row 0 is the remote entry and every other row shifts down by
 			// one.
@@ -38,6 +38,9 @@ namespace QP_V4
 							Prj.Remote=0;
 						}
 					}
+					// The clock row is not a program row, so nothing else is selected.
+					Tree();
+					return;
 				} else {
 					line--;
 				}
@@ -45,7 +48,7 @@ namespace QP_V4
 			
 			int line_count=0;
 			// Rows start at the scrolled-to program. Each active program takes one row, followed
-			// by one row per step with a non-empty CadrDisp.
+			// by one row per clip with a film path, as Tree draws them.
 			for (int i = vScrollBar2.Value; i < Fixa; i++) {
 				if (Prj.Prog_Active[i] == 1) {
 					if (line==line_count) {
@@ -54,7 +57,7 @@ namespace QP_V4
 					}
 					line_count++;
 					for (int k = 0; k < Fixa; k++) {
-						if (MOV[i, k].CadrDisp.Width > 0 && MOV[i, k].CadrDisp.Height > 0) {
+						if (!string.IsNullOrEmpty(MOV[i, k].dir)) {
 							if (line==line_count) {
 								M_Indx=k;
 								P_Indx=i;

@@ -719,6 +719,7 @@ namespace QP_V4
                                     Prj.MoveIndex--;
                                 }
                                 MOV[P_Indx, M_Indx].Mode = null;
+                                MOV[P_Indx, M_Indx].Name = null;
                                 MOV[P_Indx, M_Indx].dir = null;
                                 MOV[P_Indx, M_Indx].BaseDir = null;
                                 M_Indx = tmp;
