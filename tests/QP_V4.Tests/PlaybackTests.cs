@@ -77,6 +77,12 @@ namespace QP_V4.Tests
                 App.Call(form, "pictureBox1_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, 107 * 3, 90, 0));
                 App.Call(form, "pictureBox1_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 107 * 3, 90, 0));
                 Assert.Equal(new Rectangle(0, 0, 108, 64), mov[0, 0].CadrDisp);
+                // The selected clip's area is outlined while checkBox1 is checked.
+                Bitmap view = (Bitmap)App.Get<PictureBox>(form, "pictureBox1").Image;
+                Assert.Equal(Color.Yellow.ToArgb(), view.GetPixel(108 * 3 - 1, 30).ToArgb());
+                App.Get<CheckBox>(form, "checkBox1").Checked = false;
+                view = (Bitmap)App.Get<PictureBox>(form, "pictureBox1").Image;
+                Assert.Equal(Color.Red.ToArgb(), view.GetPixel(108 * 3 - 1, 30).ToArgb());
 
                 App.Get<NumericUpDown>(form, "numericX").Value = 100;
                 App.Call(form, "numericX_KeyPress", null, new KeyPressEventArgs('\r'));

@@ -123,6 +123,25 @@ namespace QP_V4.Tests
         }
 
         [Fact]
+        public void NewProjectEmptiesTheProjectAndSaveAsKeepsThePath()
+        {
+            string path = NewPath("saveas");
+            using (Form1 form = Build())
+            {
+                App.Modal(() => App.Click(form, "saveAsToolStripMenuItem_Click"), App.FileName(path), App.OK);
+                Assert.True(File.Exists(path));
+                Assert.Null(App.Prj<string>(form, "Dir_Save"));
+
+                string film = App.Get<Form1.Mo[,]>(form, "MOV")[0, 0].dir;
+                App.Modal(() => App.Click(form, "toolStripMenuItem3_Click"), App.Yes);
+                Assert.Equal(new int[100], App.Prj<int[]>(form, "Prog_Active"));
+                Assert.Null(App.Get<Form1.Mo[,]>(form, "MOV")[0, 0].Mode);
+                Assert.False(File.Exists(film));
+                Assert.Equal(0, (int)App.Call(form, "Update_Prog_FramMax"));
+            }
+        }
+
+        [Fact]
         public void ClosingAsksToSaveAProjectWithFrames()
         {
             string path = NewPath("close");
