@@ -44,8 +44,8 @@ namespace QP_V4
         /// </summary>
         public int toolStripComboBox2_SelectedIndex = 0;
 
-        string s = "";
-        Font fon;
+        public string s = "";
+        public Font fon;
         Graphics g;
         Bitmap bm = new Bitmap(100, 100);
 

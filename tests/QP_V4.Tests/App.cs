@@ -90,6 +90,7 @@ namespace QP_V4.Tests
         /// <summary>
         /// Runs action. Each modal window it opens goes, in turn, to the next answer, which runs
         /// once the window is up; any further window is closed. Every answer must be used.
+        /// Progress windows (no control box) close themselves and are left alone.
         /// </summary>
         public static void Modal(Action action, params Action<Form>[] answers)
         {
@@ -100,7 +101,7 @@ namespace QP_V4.Tests
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.Modal && f.Visible && !seen.Contains(f))
+                    if (f.Modal && f.Visible && f.ControlBox && !seen.Contains(f))
                     {
                         seen.Add(f);
                         Action<Form> answer = next < answers.Length ? answers[next++] : (x => x.Close());

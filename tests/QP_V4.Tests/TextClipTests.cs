@@ -1,0 +1,162 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace QP_V4.Tests
+{
+    public class TextClipTests
+    {
+        static int[] Info(string path)
+        {
+            return (int[])typeof(Form1).GetMethod("QPFilm_Info", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { path });
+        }
+
+        [Fact]
+        public void AddsATextClipWhoseFilmPlays()
+        {
+            using (Form1 form = App.Start())
+            {
+                App.Click(form, "toolStripButton4_Click");
+                App.Modal(() => App.Click(form, "textToolStripMenuItem_Click"), f =>
+                {
+                    Form_Text t = (Form_Text)f;
+                    Assert.Equal("Tahoma", t.toolStripComboBox1.Text);
+                    t.richTextBox1.Text = "AB\nCD";
+                    t.comboBoxA.SelectedItem = 2;
+                    t.numericUpDown4.Value = 8;
+                    t.buttonOK.PerformClick();
+                });
+                Form1.Mo clip = App.Get<Form1.Mo[,]>(form, "MOV")[0, 0];
+                // Entry: width 128 / speed 8 = 16 frames, then two holds of 10.
+                Assert.Equal(new[] { 128, 64, 36 }, Info(clip.dir));
+                Assert.Equal("T", clip.Mode);
+                Assert.Equal("AB\nCD", clip.T_Text);
+                Assert.Equal(36, clip.lenth_real);
+                Assert.Equal(2, clip.T_Code_EffA);
+                Assert.Equal(8, clip.T_Gam_A);
+                Assert.Equal(8, clip.T_Font_Index);
+                Assert.Equal(new Rectangle(0, 0, 128, 64), clip.CadrSource);
+
+                App.Call(form, "Play", 20, 0);
+                Bitmap view = (Bitmap)App.Get<PictureBox>(form, "pictureBox1").Image;
+                bool lit = false;
+                for (int x = 0; x < view.Width; x += 2)
+                {
+                    for (int y = 0; y < view.Height; y += 2)
+                    {
+                        lit |= view.GetPixel(x, y).R > 200 && view.GetPixel(x, y).B > 200;
+                    }
+                }
+                Assert.True(lit);
+            }
+        }
+
+        [Fact]
+        public void EditingKeepsTheStoredSettingsAndRewritesTheFilm()
+        {
+            using (Form1 form = App.Start())
+            {
+                App.Click(form, "toolStripButton4_Click");
+                App.Modal(() => App.Click(form, "textToolStripMenuItem_Click"), f =>
+                {
+                    Form_Text t = (Form_Text)f;
+                    t.richTextBox1.Text = "AB";
+                    t.toolStripComboBox1.SelectedIndex = 3;
+                    // Black text in a white outline.
+                    t.comboBox1.SelectedIndex = 1;
+                    t.Text_Skirt.Value = 1;
+                    t.comboBox2.SelectedIndex = 1;
+                    t.comboBox4.SelectedIndex = 1;
+                    t.buttonOK.PerformClick();
+                });
+                App.Set(form, "M_Indx", 0);
+                App.Modal(() => App.Click(form, "button4_Click"), f =>
+                {
+                    Form_Text t = (Form_Text)f;
+                    Assert.Equal("AB", t.richTextBox1.Text);
+                    Assert.Equal(3, t.toolStripComboBox1.SelectedIndex);
+                    Assert.Equal(1, t.comboBox1.SelectedIndex);
+                    Assert.Equal(1, t.Text_Skirt.Value);
+                    Assert.Equal(1, t.comboBox2.SelectedIndex);
+                    Assert.Equal(1, t.comboBox4.SelectedIndex);
+                    t.tabControl1.SelectedIndex = 1;
+                    t.comboBoxD.SelectedItem = 2;
+                    t.numericUpDown3.Value = 4;
+                    t.buttonOK.PerformClick();
+                });
+                Form1.Mo clip = App.Get<Form1.Mo[,]>(form, "MOV")[0, 0];
+                // D slides a text strip as wide as the panel across it: (128 + 128) / 4 frames.
+                Assert.Equal(64, Info(clip.dir)[2]);
+                Assert.Equal(64, clip.stop);
+                Assert.Equal(1, clip.T_Mode_Effect);
+                Assert.Equal(3, clip.T_Font_Index);
+                Assert.Equal(1, clip.T_3D_Dynamic);
+            }
+        }
+
+        [Fact]
+        public void TextTestPanelAndEmptyText()
+        {
+            using (Form1 form = App.Start())
+            {
+                string test = Path.Combine(Application.StartupPath, "TextTest.qpf");
+                File.Delete(test);
+                App.Modal(() => App.Click(form, "button5_Click"), f =>
+                {
+                    ((Form_Text)f).richTextBox1.Text = "";
+                    ((Form_Text)f).buttonOK.PerformClick();
+                });
+                // An empty text still makes a film: its frames are blank.
+                Assert.Equal(new[] { 128, 64, 20 }, Info(test));
+
+                App.Click(form, "toolStripButton4_Click");
+                App.Modal(() => App.Click(form, "textToolStripMenuItem_Click"), f => ((Form_Text)f).DialogResult = DialogResult.Cancel);
+                Assert.Null(App.Get<Form1.Mo[,]>(form, "MOV")[0, 0].Mode);
+                Assert.Equal(0, App.Prj<int>(form, "MoveIndex"));
+            }
+        }
+
+        [Theory]
+        // Entry 128/4, hold 10, middle 100/10 twice, exit 128/8.
+        [InlineData(0, 2, 1, 2, 0, 78)]
+        // One effect D: a 128-wide strip crossing 128 pixels at 4 a frame.
+        [InlineData(1, 0, 0, 0, 2, 64)]
+        public void EffectFrameCounts(int mode, int a, int b, int c, int d, int frames)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "qp_effect.qpf");
+            Form_Text_Proc_Effect proc = new Form_Text_Proc_Effect();
+            proc.bm_TXT = new Bitmap(128, 64);
+            proc.CadrDisp = new Rectangle(0, 0, 128, 64);
+            proc.dir_Save = path;
+            proc.Format = ImageFormat.Png;
+            proc.Mode_Effect = mode;
+            proc.Code_EffA = a;
+            proc.Code_EffB = b;
+            proc.Code_EffC = c;
+            proc.Code_EffD = d;
+            proc.Gam_A = 4;
+            proc.Gam_B = 10;
+            proc.Gam_C = 8;
+            proc.Gam_D = 4;
+            proc.Repeat_B = 2;
+            proc.Stop_A = 1;
+            if (mode == 0)
+            {
+                proc.Effect_3Step();
+            }
+            else
+            {
+                proc.Effect_1Step();
+            }
+            Assert.Equal(new[] { 128, 64, frames }, Info(path));
+            Assert.Equal(frames, proc.FrameMax);
+            using (Image last = Form_Export_QPD.QPFilm_Read(path, frames - 1))
+            {
+                Assert.Equal(128, last.Width);
+            }
+        }
+    }
+}
