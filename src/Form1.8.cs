@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 
@@ -250,6 +252,45 @@ namespace QP_V4
                 info = new int[3];
             }
             return info;
+        }
+
+        /// <summary>
+        /// Writes the frames as a film at dir, in the layout the other film writers use: five zero
+        /// int32s, the width, height and count, one int64 end offset per frame in the image block,
+        /// then the frames encoded with format. The size is the last frame's; the film's folder is
+        /// made first. Returns the frame count; with no frames nothing is written.
+        /// </summary>
+        internal static int QPFilm_Write(string dir, IEnumerable<Bitmap> frames, ImageFormat format)
+        {
+            MemoryStream ms = new MemoryStream();
+            List<long> hed = new List<long>();
+            Size size = Size.Empty;
+            foreach (Bitmap frame in frames)
+            {
+                frame.Save(ms, format);
+                hed.Add(ms.Length);
+                size = frame.Size;
+            }
+            if (hed.Count > 0)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(dir.Replace('\\', Path.DirectorySeparatorChar)));
+                using (BinaryWriter writer = new BinaryWriter(File.Open(dir, FileMode.Create)))
+                {
+                    for (int i = 0; i < 5; i++)
+                    {
+                        writer.Write(0);
+                    }
+                    writer.Write(size.Width);
+                    writer.Write(size.Height);
+                    writer.Write(hed.Count);
+                    foreach (long end in hed)
+                    {
+                        writer.Write(end);
+                    }
+                    writer.Write(ms.ToArray());
+                }
+            }
+            return hed.Count;
         }
 
         /// <summary>
