@@ -61,7 +61,8 @@ namespace QP_V4
 
         private void button5_Click(object sender, EventArgs e)
         {
-            if (!this.Record)
+            // A movie that could not be read leaves no frame to record, so Start does nothing.
+            if (!this.Record && this.hed != null && this.hed.Length > 0)
             {
                 this.timer1.Stop();
                 // Hiding the control box keeps the window from being closed from the title bar
