@@ -97,7 +97,7 @@ namespace QP_V4
                 control.Enabled = false;
             }
             ControlBox = false;
-            MaxFrame = Write_Film(Frames());
+            MaxFrame = Form1.QPFilm_Write(dir_Out, Shown(Frames()), FormatSave);
             if (MaxFrame > 0)
             {
                 DialogResult = DialogResult.OK;
@@ -109,45 +109,19 @@ namespace QP_V4
         }
 
         /// <summary>
-        /// Encodes each frame with FormatSave and writes the film at dir_Out as the other film
-        /// writers do: four zero Int32s, the speed (0), then width, height and frame count as
-        /// Int32s, the Int64 end offset of each frame in the image block, then the images. The
-        /// size is the last frame's. Returns the frame count; with none, no file is written.
+        /// Shows each frame and the count while the film is written.
         /// </summary>
-        private int Write_Film(IEnumerable<Bitmap> frames)
+        private IEnumerable<Bitmap> Shown(IEnumerable<Bitmap> frames)
         {
-            MemoryStream ms = new MemoryStream();
-            List<long> hed = new List<long>();
-            Size size = Size.Empty;
+            int count = 0;
             foreach (Bitmap frame in frames)
             {
-                frame.Save(ms, FormatSave);
-                hed.Add(ms.Length);
-                size = frame.Size;
                 pictureBox1.Image = frame;
-                label1.Text = hed.Count.ToString();
+                label1.Text = (++count).ToString();
                 // Repaints the preview and the count while the film is written.
                 Application.DoEvents();
+                yield return frame;
             }
-            if (hed.Count > 0)
-            {
-                using (BinaryWriter FileSave = new BinaryWriter(File.Open(dir_Out, FileMode.Create)))
-                {
-                    for (int i = 0; i < 5; i++)
-                    {
-                        FileSave.Write(0);
-                    }
-                    FileSave.Write(size.Width);
-                    FileSave.Write(size.Height);
-                    FileSave.Write(hed.Count);
-                    foreach (long end in hed)
-                    {
-                        FileSave.Write(end);
-                    }
-                    FileSave.Write(ms.ToArray());
-                }
-            }
-            return hed.Count;
         }
 
         private System.ComponentModel.IContainer components = null;
