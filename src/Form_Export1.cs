@@ -5,16 +5,17 @@ using System.Windows.Forms;
 
 namespace QP_V4
 {
-    public class Form_Export1 : Form
+    /// <summary>
+    /// The .qpe export for MainBord 5: Form_Export's layout, but it is given no gamma table
+    /// (frames stay as rendered) and no Remote or RemoteReg (written as 0), and it shows the
+    /// "file saved" box itself.
+    /// </summary>
+    public class Form_Export1 : Form_Export
     {
-        public Bitmap bmScreen = new Bitmap(100, 100);
-        public Form_Export_QPD.project Prj;
-        public int[] Prog_FramMax = new int[100];
-        public Form_Export_QPD.Mo[,] MOV = new Form_Export_QPD.Mo[100, 100];
-
         public Form_Export1()
         {
             InitializeComponent();
+            Report = true;
         }
 
         private void InitializeComponent()

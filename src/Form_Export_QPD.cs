@@ -7,7 +7,8 @@ namespace QP_V4
 {
     /// <summary>
     /// Renders each program frame by frame from its clips and appends every frame as raw RGB to
-    /// Prj.ExportDIR, after a 512-byte config block.
+    /// Prj.ExportDIR, after a 512-byte config block. The other exporters derive from it and
+    /// write their own layout through Write_Header, Write_Frame and Write_End.
     /// </summary>
     public class Form_Export_QPD : Form
     {
@@ -57,7 +58,8 @@ namespace QP_V4
         }
         public project Prj;
         private byte[] ConfigDB = new byte[512];
-        public int[] Prog_FramMax = new int[100];
+        // Index 100 stays 0: the search for the next program lands there after program 99.
+        public int[] Prog_FramMax = new int[101];
         private int Prog_Count = 0;
         private int Save_Count = 0;
 
@@ -86,12 +88,33 @@ namespace QP_V4
             timer1.Start();
         }
         public Bitmap bmScreen = new Bitmap(100, 100);
-        private BinaryWriter FileSaveProj;
+        protected BinaryWriter FileSaveProj;
         private byte[] dat = new byte[196608];
         private int Fixa = 100;
 
         public Mo[,] MOV = new Mo[100, 100];
         private Graphics gScreen;
+        // False where the caller shows the "file saved" box itself (Form_Export).
+        protected bool Report = true;
+
+        /// <summary>Writes the file's header once, before the first frame: here the config block.</summary>
+        protected virtual void Write_Header()
+        {
+            FileSaveProj.Write(ConfigDB);
+        }
+
+        /// <summary>Writes one rendered frame, given as R, G, B bytes per pixel, rows top to bottom.</summary>
+        protected virtual void Write_Frame(byte[] rgb)
+        {
+            FileSaveProj.Write(rgb);
+        }
+
+        /// <summary>Finishes the file after the last frame and closes it.</summary>
+        protected virtual void Write_End()
+        {
+            FileSaveProj.Close();
+        }
+
         private void timer1_Tick(object sender, EventArgs e)
         {
             // Every write goes to the end, after everything written on earlier ticks.
@@ -113,7 +136,7 @@ namespace QP_V4
                 ConfigDB[200] = (byte)(progressBar1.Maximum);
                 ConfigDB[201] = (byte)((progressBar1.Maximum >> 8));
 
-                FileSaveProj.Write(ConfigDB);
+                Write_Header();
             }
 
 
@@ -148,7 +171,7 @@ namespace QP_V4
                 }
 
            
-                FileSaveProj.Write(ByteDB);
+                Write_Frame(ByteDB);
                 progressBar1.Increment(1);
             }
             Prj.frame++;
@@ -156,8 +179,8 @@ namespace QP_V4
 
 
             bool breaker = false;
-            // Moves to the next program with a nonzero frame count; reaching index 99 while
-            // skipping ends the export.
+            // Moves to the next program with a nonzero frame count; an empty index 99 or the end
+            // of program 99 ends the export.
             if (Prj.frame >= Prog_FramMax[Prog_Count])
             {
 
@@ -166,11 +189,10 @@ namespace QP_V4
 
                 while (Prog_FramMax[Prog_Count] == 0)
                 {
-                    Prog_Count++;
                     if (Prog_Count >= 99)
                     {
                         timer1.Stop();
-                        FileSaveProj.Close();
+                        Write_End();
                         Prj.frame = 0;
 
                         FileInfo fi = new FileInfo(Prj.ExportDIR);
@@ -179,12 +201,16 @@ namespace QP_V4
                         double d = 1048576;
                         double DIR_Size = t / d;
 
-                        MessageBox.Show("فایل ذخیره شد" + Environment.NewLine + Math.Round(DIR_Size, 2).ToString() + " MB =حجم فایل " + Environment.NewLine + "تعداد فریم = " + progressBar1.Maximum.ToString());
+                        if (Report)
+                        {
+                            MessageBox.Show("فایل ذخیره شد" + Environment.NewLine + Math.Round(DIR_Size, 2).ToString() + " MB =حجم فایل " + Environment.NewLine + "تعداد فریم = " + progressBar1.Maximum.ToString());
+                        }
 
 
                         breaker = true;
                         break;
                     }
+                    Prog_Count++;
                 }
                 // Frame restarts at 0 for the new program, which also makes Play_Export create a
                 // fresh bitmap.
@@ -285,7 +311,7 @@ namespace QP_V4
         }
 
         private Timer timer1;
-        private ProgressBar progressBar1;
+        protected ProgressBar progressBar1;
         private PictureBox pictureBox1;
         private System.ComponentModel.IContainer components = null;
 
