@@ -255,10 +255,9 @@ namespace QP_V4
         }
 
         /// <summary>
-        /// Writes the frames as a film at dir, in the layout the other film writers use: five zero
-        /// int32s, the width, height and count, one int64 end offset per frame in the image block,
-        /// then the frames encoded with format. The size is the last frame's; the film's folder is
-        /// made first. Returns the frame count; with no frames nothing is written.
+        /// Writes the frames, encoded with format, as a film at dir in the layout the other film
+        /// writers use, with speed 0. The size is the last frame's; the film's folder is made
+        /// first. Returns the frame count; with no frames nothing is written.
         /// </summary>
         internal static int QPFilm_Write(string dir, IEnumerable<Bitmap> frames, ImageFormat format)
         {
@@ -276,21 +275,27 @@ namespace QP_V4
                 Directory.CreateDirectory(Path.GetDirectoryName(dir.Replace('\\', Path.DirectorySeparatorChar)));
                 using (BinaryWriter writer = new BinaryWriter(File.Open(dir, FileMode.Create)))
                 {
-                    for (int i = 0; i < 5; i++)
-                    {
-                        writer.Write(0);
-                    }
-                    writer.Write(size.Width);
-                    writer.Write(size.Height);
-                    writer.Write(hed.Count);
-                    foreach (long end in hed)
-                    {
-                        writer.Write(end);
-                    }
-                    writer.Write(ms.ToArray());
+                    QPFilm_Write(writer, 0, size, hed, ms);
                 }
             }
             return hed.Count;
+        }
+
+        /// <summary>
+        /// Writes a film from its encoded frames: four zero int32s, the speed, the frame width,
+        /// height and count, the end offset of each frame in images, then images.
+        /// </summary>
+        internal static void QPFilm_Write(BinaryWriter writer, int speed, Size size, List<long> hed, MemoryStream images)
+        {
+            foreach (int value in new int[] { 0, 0, 0, 0, speed, size.Width, size.Height, hed.Count })
+            {
+                writer.Write(value);
+            }
+            foreach (long end in hed)
+            {
+                writer.Write(end);
+            }
+            writer.Write(images.ToArray());
         }
 
         /// <summary>

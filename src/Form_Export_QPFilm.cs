@@ -38,15 +38,7 @@ namespace QP_V4
         /// <summary>Writes the header, the offsets and the encoded frames, then closes the file.</summary>
         protected override void Write_End()
         {
-            foreach (int value in new int[] { 0, 0, 0, 0, Prj.speed, bmScreen.Width, bmScreen.Height, hed.Count })
-            {
-                FileSaveProj.Write(value);
-            }
-            foreach (long end in hed)
-            {
-                FileSaveProj.Write(end);
-            }
-            FileSaveProj.Write(images.ToArray());
+            Form1.QPFilm_Write(FileSaveProj, Prj.speed, bmScreen.Size, hed, images);
             base.Write_End();
         }
 

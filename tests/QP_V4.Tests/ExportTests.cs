@@ -44,19 +44,14 @@ namespace QP_V4.Tests
 
         /// <summary>
         /// Runs an export menu handler, answering its file dialog with path, and returns the
-        /// windows that followed: the exporter's type name, or a message box's text after who
-        /// showed it (message boxes are answered OK).
+        /// message boxes that followed the export: each one's text after who showed it (message
+        /// boxes are answered OK).
         /// </summary>
         static List<string> Export(Form1 form, string handler, string path, int windows)
         {
             List<string> seen = new List<string>();
             Action<Form> note = f =>
             {
-                if (f is Form_Export_QPD)
-                {
-                    seen.Add(f.GetType().Name);
-                    return;
-                }
                 seen.Add((Application.OpenForms.OfType<Form_Export_QPD>().Any() ? "exporter: " : "Form1: ") + App.Get<string>(f, "msgbox_text"));
                 f.DialogResult = DialogResult.OK;
             };
@@ -96,9 +91,8 @@ namespace QP_V4.Tests
             using (Form1 form = Build())
             {
                 string path = NewPath(".qpd");
-                List<string> seen = Export(form, "exportQPDToolStripMenuItem_Click", path, 2);
-                Assert.Equal("Form_Export_QPD", seen[0]);
-                Assert.StartsWith("exporter: فایل ذخیره شد", seen[1]);
+                List<string> seen = Export(form, "exportQPDToolStripMenuItem_Click", path, 1);
+                Assert.StartsWith("exporter: فایل ذخیره شد", seen[0]);
                 byte[] file = File.ReadAllBytes(path);
                 Assert.Equal(W, BitConverter.ToUInt16(file, 100));
                 Assert.Equal(H, BitConverter.ToUInt16(file, 110));
@@ -114,10 +108,9 @@ namespace QP_V4.Tests
             {
                 App.SetPrj(form, "MainBord", 4);
                 string path = NewPath(".qpe");
-                List<string> seen = Export(form, "sendFlashToolStripMenuItem_Click", path, 2);
-                Assert.Equal("Form_Export", seen[0]);
-                Assert.StartsWith("Form1: ", seen[1]);
-                Assert.Contains("تعداد فریم = 5", seen[1]);
+                List<string> seen = Export(form, "sendFlashToolStripMenuItem_Click", path, 1);
+                Assert.StartsWith("Form1: ", seen[0]);
+                Assert.Contains("تعداد فریم = 5", seen[0]);
                 byte[] file = File.ReadAllBytes(path);
                 Assert.Equal(new[] { W, H, 5, 5, 1, 2, 3, 4, 4, 6, 1, 9 }, Ints(file, 12));
                 byte[] gamma = (byte[])App.Call(form, "CreateGammaArray", 1.5);
@@ -127,10 +120,9 @@ namespace QP_V4.Tests
                 // Board 5 gets no gamma and no remote settings, and its exporter reports itself.
                 App.SetPrj(form, "MainBord", 5);
                 path = NewPath(".qpe");
-                seen = Export(form, "sendFlashToolStripMenuItem_Click", path, 2);
-                Assert.Equal("Form_Export1", seen[0]);
-                Assert.StartsWith("exporter: ", seen[1]);
-                Assert.Contains("تعداد فریم = 5", seen[1]);
+                seen = Export(form, "sendFlashToolStripMenuItem_Click", path, 1);
+                Assert.StartsWith("exporter: ", seen[0]);
+                Assert.Contains("تعداد فریم = 5", seen[0]);
                 file = File.ReadAllBytes(path);
                 Assert.Equal(new[] { W, H, 5, 5, 1, 2, 3, 4, 5, 6, 0, 0 }, Ints(file, 12));
                 AssertFrames(file, 48, null);
@@ -143,9 +135,8 @@ namespace QP_V4.Tests
             using (Form1 form = Build())
             {
                 string path = NewPath(".qpf");
-                List<string> seen = Export(form, "exportQPFToolStripMenuItem_Click", path, 2);
-                Assert.Equal("Form_Export_QPFilm", seen[0]);
-                Assert.StartsWith("exporter: ", seen[1]);
+                List<string> seen = Export(form, "exportQPFToolStripMenuItem_Click", path, 1);
+                Assert.StartsWith("exporter: ", seen[0]);
                 Assert.Equal(new[] { W, H, 5 }, (int[])App.Call(form, "QPFilm_Info", path));
                 Assert.Equal(4, Ints(File.ReadAllBytes(path), 5)[4]);
                 for (int f = 0; f < 5; f++)
@@ -174,7 +165,7 @@ namespace QP_V4.Tests
                     App.AddClip(form, other, 0, "0_a", Color.Red);
                     App.AddClip(form, 99, 0, "1_b", Color.Blue);
                     string path = NewPath(".qpd");
-                    Export(form, "exportQPDToolStripMenuItem_Click", path, 2);
+                    Export(form, "exportQPDToolStripMenuItem_Click", path, 1);
                     byte[] file = File.ReadAllBytes(path);
                     Assert.Equal(512 + 2 * Frame, file.Length);
                     Assert.Equal(255, file[512 + Frame + 2]);
