@@ -232,7 +232,7 @@ namespace QP_V4
         /// Returns the film's frame width, height and count, the int32s at bytes 20, 24 and 28 of
         /// a .qpf; zeros when the file is missing or shorter.
         /// </summary>
-        private int[] QPFilm_Info(string dir)
+        public static int[] QPFilm_Info(string dir)
         {
             int[] info = new int[3];
             try

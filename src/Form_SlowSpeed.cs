@@ -54,8 +54,8 @@ namespace QP_V4
             int BB = SlowSpeed_New + 1;
 
 
-            // When the two speeds are equal, neither branch runs and the form just closes.
-            if (SlowSpeed_New > SlowSpeed_OLD)
+            // Equal speeds take this branch too, so the film is written again as it was.
+            if (SlowSpeed_New >= SlowSpeed_OLD)
             {
                 hed = new long[AA * BB];
                 CountFrame = 0;
