@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,11 +8,6 @@ namespace QP_V4.Tests
 {
     public class TextClipTests
     {
-        static int[] Info(string path)
-        {
-            return (int[])typeof(Form1).GetMethod("QPFilm_Info", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { path });
-        }
-
         [Fact]
         public void AddsATextClipWhoseFilmPlays()
         {
@@ -31,7 +25,7 @@ namespace QP_V4.Tests
                 });
                 Form1.Mo clip = App.Get<Form1.Mo[,]>(form, "MOV")[0, 0];
                 // Entry: width 128 / speed 8 = 16 frames, then two holds of 10.
-                Assert.Equal(new[] { 128, 64, 36 }, Info(clip.dir));
+                Assert.Equal(new[] { 128, 64, 36 }, Form1.QPFilm_Info(clip.dir));
                 Assert.Equal("T", clip.Mode);
                 Assert.Equal("AB\nCD", clip.T_Text);
                 Assert.Equal(36, clip.lenth_real);
@@ -89,7 +83,7 @@ namespace QP_V4.Tests
                 });
                 Form1.Mo clip = App.Get<Form1.Mo[,]>(form, "MOV")[0, 0];
                 // D slides a text strip as wide as the panel across it: (128 + 128) / 4 frames.
-                Assert.Equal(64, Info(clip.dir)[2]);
+                Assert.Equal(64, Form1.QPFilm_Info(clip.dir)[2]);
                 Assert.Equal(64, clip.stop);
                 Assert.Equal(1, clip.T_Mode_Effect);
                 Assert.Equal(3, clip.T_Font_Index);
@@ -110,7 +104,7 @@ namespace QP_V4.Tests
                     ((Form_Text)f).buttonOK.PerformClick();
                 });
                 // An empty text still makes a film: its frames are blank.
-                Assert.Equal(new[] { 128, 64, 20 }, Info(test));
+                Assert.Equal(new[] { 128, 64, 20 }, Form1.QPFilm_Info(test));
 
                 App.Click(form, "toolStripButton4_Click");
                 App.Modal(() => App.Click(form, "textToolStripMenuItem_Click"), f => ((Form_Text)f).DialogResult = DialogResult.Cancel);
@@ -151,7 +145,7 @@ namespace QP_V4.Tests
             {
                 proc.Effect_1Step();
             }
-            Assert.Equal(new[] { 128, 64, frames }, Info(path));
+            Assert.Equal(new[] { 128, 64, frames }, Form1.QPFilm_Info(path));
             Assert.Equal(frames, proc.FrameMax);
             using (Image last = Form_Export_QPD.QPFilm_Read(path, frames - 1))
             {
