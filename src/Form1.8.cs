@@ -97,12 +97,7 @@ namespace QP_V4
                 gr.DrawRectangle(Pens.Yellow, Prj.CadrDisp.X * z, Prj.CadrDisp.Y * z, Prj.CadrDisp.Width * z - 1, Prj.CadrDisp.Height * z - 1);
             }
             gr.Dispose();
-            Image old = pictureBox1.Image;
-            pictureBox1.Image = view;
-            if (old != null)
-            {
-                old.Dispose();
-            }
+            Form_EditFilm.SetImage(pictureBox1, view);
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 namespace QP_V4
@@ -106,16 +105,7 @@ namespace QP_V4
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            timer1.Stop();
-            if (Form1.QPFilm_Write(dir, Frames(), ImageFormat.Png) > 0)
-            {
-                DialogResult = DialogResult.OK;
-            }
-            else
-            {
-                MessageBox.Show("فیلم بدون فریم است");
-                timer1.Start();
-            }
+            Form_Vector.Write_Film(this, timer1, dir, Frames());
         }
 
         private void Form_Border_FormClosing(object sender, FormClosingEventArgs e)

@@ -102,7 +102,7 @@ namespace QP_V4
         }
 
         /// <summary>Puts image in box and frees the one it replaces.</summary>
-        private static void SetImage(PictureBox box, Image image)
+        internal static void SetImage(PictureBox box, Image image)
         {
             Image old = box.Image;
             box.Image = image;

@@ -205,18 +205,27 @@ namespace QP_V4
             Next_Frame(ref preview, Frames, pictureBox2);
         }
 
-        private void buttonOK_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Writes the frames as the film at dir and closes the dialog with OK; a film without
+        /// frames is refused and the preview goes on.
+        /// </summary>
+        internal static void Write_Film(Form dialog, Timer timer, string dir, IEnumerable<Bitmap> frames)
         {
-            timer1.Stop();
-            if (Form1.QPFilm_Write(dir, Frames(), ImageFormat.Png) > 0)
+            timer.Stop();
+            if (Form1.QPFilm_Write(dir, frames, ImageFormat.Png) > 0)
             {
-                DialogResult = DialogResult.OK;
+                dialog.DialogResult = DialogResult.OK;
             }
             else
             {
                 MessageBox.Show("فیلم بدون فریم است");
-                timer1.Start();
+                timer.Start();
             }
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            Write_Film(this, timer1, dir, Frames());
         }
 
         private void Form_Vector_FormClosing(object sender, FormClosingEventArgs e)
