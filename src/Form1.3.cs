@@ -49,8 +49,7 @@ namespace QP_V4
                 MOV[indx0, indx1].lenth = dirfilm_lengh;
                 MOV[indx0, indx1].strat = 0;
                 MOV[indx0, indx1].stop = dirfilm_lengh;
-                MOV[indx0, indx1].CadrDisp.Width = V.CadrDisp.Width;
-                MOV[indx0, indx1].CadrDisp.Height = V.CadrDisp.Height;
+                MOV[indx0, indx1].CadrDisp = V.CadrDisp;
                 MOV[indx0, indx1].CadrSource = V.CadrDisp;
                 MOV[indx0, indx1].FilmText_CadrDisp = V.FilmText_CadrDisp;
                 MOV[indx0, indx1].Mode = "V";

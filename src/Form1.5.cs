@@ -755,7 +755,7 @@ namespace QP_V4
             toolStripLabel2.Text = (Prj.Zoom + 1).ToString();
             Update_Screen();
 
-            Play(Prj.frame, 0);
+            Play(Prj.frame, P_Indx);
         }
 
         /// <summary>

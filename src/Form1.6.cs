@@ -662,6 +662,29 @@ namespace QP_V4
             catch { }
         }
 
+        /// <summary>
+        /// Puts the copied program into the selected one, as PROG_UP moves programs. Nothing is
+        /// done before a program is copied.
+        /// </summary>
+        private void toolStripButton7_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (Prj.Dir_Copy != null)
+                {
+                    timer1.Stop();
+                    Dir_Copy(Prj.Dir_Copy, Prj.Dir_Work + "\\" + "Prog" + P_Indx.ToString());
+                    PROG_COPY(Prj.Indx_Copy, P_Indx);
+                    Prj.Prog_Active[P_Indx] = 1;
+                    Update_Prog_FramMax();
+                    Tree();
+                    Update_pictureBox2();
+                    Play(0, P_Indx);
+                }
+            }
+            catch { }
+        }
+
 
         private void toolStripButton8_Click(object sender, EventArgs e)
         {

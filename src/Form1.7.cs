@@ -75,6 +75,7 @@ namespace QP_V4
 			vScrollBar1_Enshore_Visable();
 			Tree();
 			Update_pictureBox2();
+			Update_Rect(P_Indx,M_Indx);
 			Play(0,P_Indx);
 			
 			if (e.Button == MouseButtons.Right) {

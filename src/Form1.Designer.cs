@@ -32,6 +32,7 @@ namespace QP_V4
             this.toolStripButton4 = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton5 = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton6 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButton7 = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton8 = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton9 = new System.Windows.Forms.ToolStripButton();
             this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
@@ -152,6 +153,7 @@ namespace QP_V4
             this.toolStripButton4,
             this.toolStripButton5,
             this.toolStripButton6,
+            this.toolStripButton7,
             this.toolStripButton8,
             this.toolStripButton9,
             this.toolStripButton1,
@@ -170,6 +172,8 @@ namespace QP_V4
             this.toolStripButton5.Click += new System.EventHandler(this.toolStripButton5_Click);
             this.toolStripButton6.Text = "Copy program";
             this.toolStripButton6.Click += new System.EventHandler(this.toolStripButton6_Click);
+            this.toolStripButton7.Text = "Paste program";
+            this.toolStripButton7.Click += new System.EventHandler(this.toolStripButton7_Click);
             this.toolStripButton8.Text = "Up";
             this.toolStripButton8.Click += new System.EventHandler(this.toolStripButton8_Click);
             this.toolStripButton9.Text = "Down";
@@ -434,6 +438,7 @@ namespace QP_V4
         private System.Windows.Forms.ToolStripButton toolStripButton4;
         private System.Windows.Forms.ToolStripButton toolStripButton5;
         private System.Windows.Forms.ToolStripButton toolStripButton6;
+        private System.Windows.Forms.ToolStripButton toolStripButton7;
         private System.Windows.Forms.ToolStripButton toolStripButton8;
         private System.Windows.Forms.ToolStripButton toolStripButton9;
         private System.Windows.Forms.ToolStripButton toolStripButton10;

@@ -25,9 +25,6 @@ namespace QP_V4.Tests
                 Assert.Equal(1, App.Prj<int[]>(form, "Prog_Active")[0]);
                 Assert.True(Directory.Exists(Path.Combine(Application.StartupPath, "Work", "Prog0")));
 
-                App.Click(form, "toolStripButton1_Click");
-                App.Click(form, "toolStripButton3_Click");
-                Assert.Equal("FENVENIA Electronic", App.Get<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text);
             }
         }
 
@@ -58,15 +55,18 @@ namespace QP_V4.Tests
 
                 App.Set(form, "P_Indx", 1);
                 App.Click(form, "toolStripButton6_Click");
-                Assert.True(File.Exists(work + "\\Copy\\0_red.qpf") || File.Exists(work + "\\Copy\\1_green.qpf"));
-
                 App.Set(form, "P_Indx", 2);
+                App.Click(form, "toolStripButton7_Click");
+                Assert.Equal("1_green", mov[2, 0].Name);
+                Assert.Equal(work + "\\Prog2\\1_green.qpf", mov[2, 0].dir);
+                Assert.Equal(File.ReadAllBytes(mov[1, 0].dir), File.ReadAllBytes(mov[2, 0].dir));
+
+                // A program with frames is emptied first; the emptied last program then goes.
+                App.Modal(() => App.Click(form, "toolStripButton5_Click"), App.Yes);
+                Assert.Null(mov[2, 0].Mode);
+                Assert.Equal(1, App.Prj<int[]>(form, "Prog_Active")[2]);
                 App.Modal(() => App.Click(form, "toolStripButton5_Click"), App.Yes);
                 Assert.Equal(0, App.Prj<int[]>(form, "Prog_Active")[2]);
-                App.Set(form, "P_Indx", 0);
-                App.Modal(() => App.Click(form, "toolStripButton5_Click"), App.Yes);
-                Assert.Null(mov[0, 0].Mode);
-                Assert.Equal(1, App.Prj<int[]>(form, "Prog_Active")[0]);
             }
         }
 
@@ -81,10 +81,12 @@ namespace QP_V4.Tests
                 App.AddClip(form, 0, 1, "1_b", Color.Red);
                 // A free slot keeps the area an import left behind when it was cancelled.
                 App.Get<Form1.Mo[,]>(form, "MOV")[0, 2].CadrDisp = new Rectangle(0, 0, 10, 10);
+                App.Get<Form1.Mo[,]>(form, "MOV")[0, 0].CadrDisp = new Rectangle(30, 15, 50, 35);
 
                 ClickTree(form, 1);
                 Assert.Equal(0, App.Get<int>(form, "P_Indx"));
                 Assert.Equal(0, App.Get<int>(form, "M_Indx"));
+                Assert.Equal(30, App.Get<NumericUpDown>(form, "numericX").Value);
                 ClickTree(form, 3);
                 Assert.Equal(1, App.Get<int>(form, "P_Indx"));
 

@@ -48,8 +48,14 @@ namespace QP_V4.Tests
                 Assert.Equal(5, App.Get<Timer>(form, "timer1").Interval);
                 Assert.Equal(8, App.Prj<int>(form, "Speed"));
 
+                App.Click(form, "toolStripButton4_Click");
+                App.Click(form, "toolStripButton4_Click");
+                App.AddClip(form, 0, 0, "0_a", Color.Red);
+                App.AddClip(form, 1, 0, "1_b", Color.Lime);
+                App.Set(form, "P_Indx", 1);
                 App.Click(form, "toolStripButton10_Click");
                 Assert.Equal(128 * 4, App.Get<PictureBox>(form, "pictureBox1").Width);
+                Assert.Equal(Color.Lime.ToArgb(), Shown(form).ToArgb());
                 Assert.Equal(128 * 4, App.Get<PictureBox>(form, "pictureBox1").Image.Width);
                 App.Click(form, "toolStripButton10_Click");
                 App.Click(form, "toolStripButton10_Click");

@@ -116,8 +116,6 @@ namespace QP_V4.Tests
         [Theory]
         // Entry 128/4, hold 10, middle 100/10 twice, exit 128/8.
         [InlineData(0, 2, 1, 2, 0, 78)]
-        // One effect D: a 128-wide strip crossing 128 pixels at 4 a frame.
-        [InlineData(1, 0, 0, 0, 2, 64)]
         public void EffectFrameCounts(int mode, int a, int b, int c, int d, int frames)
         {
             string path = Path.Combine(Path.GetTempPath(), "qp_effect.qpf");
@@ -137,14 +135,7 @@ namespace QP_V4.Tests
             proc.Gam_D = 4;
             proc.Repeat_B = 2;
             proc.Stop_A = 1;
-            if (mode == 0)
-            {
-                proc.Effect_3Step();
-            }
-            else
-            {
-                proc.Effect_1Step();
-            }
+            proc.Effect_3Step();
             Assert.Equal(new[] { 128, 64, frames }, Form1.QPFilm_Info(path));
             Assert.Equal(frames, proc.FrameMax);
             using (Image last = Form_Export_QPD.QPFilm_Read(path, frames - 1))

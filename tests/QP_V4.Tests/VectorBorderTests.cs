@@ -68,9 +68,11 @@ namespace QP_V4.Tests
                     Assert.Equal(0, v.comboBox1.SelectedIndex);
                     v.comboBox1.SelectedIndex = 1;
                     v.numericUpDown1.Value = 40;
+                    v.numericY.Value = 16;
                     v.buttonOK.PerformClick();
                 });
                 Assert.Equal(40, mov[0, 0].stop);
+                Assert.Equal(new Rectangle(10, 16, 50, 40), mov[0, 0].CadrDisp);
                 Assert.Equal(1, mov[0, 0].T_Code_EffA);
                 Assert.Equal(40, ((int[])App.Call(form, "QPFilm_Info", mov[0, 0].dir))[2]);
             }
