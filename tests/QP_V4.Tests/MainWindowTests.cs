@@ -41,6 +41,10 @@ namespace QP_V4.Tests
                 App.AddClip(form, 0, 0, "0_red", Color.Red);
                 App.AddClip(form, 1, 0, "1_green", Color.Green);
                 Form1.Mo[,] mov = App.Get<Form1.Mo[,]>(form, "MOV");
+                // Paste before any copy leaves the selected program and its film alone.
+                App.Set(form, "P_Indx", 0);
+                App.Click(form, "toolStripButton7_Click");
+                Assert.True(File.Exists(mov[0, 0].dir));
 
                 App.Set(form, "P_Indx", 1);
                 App.Click(form, "toolStripButton8_Click");
