@@ -163,8 +163,7 @@ namespace QP_V4
             this.toolStripButton10,
             this.toolStripButton11,
             this.toolStripLabel2,
-            this.toolTime,
-            this.toolStripLabel4});
+            this.toolTime});
             this.toolStrip1.Name = "toolStrip1";
             this.toolStripButton4.Text = "Add program";
             this.toolStripButton4.Click += new System.EventHandler(this.toolStripButton4_Click);
@@ -201,7 +200,8 @@ namespace QP_V4
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripStatusLabel1});
+            this.toolStripStatusLabel1,
+            this.toolStripLabel4});
             this.statusStrip1.Name = "statusStrip1";
             this.toolStripStatusLabel1.Text = "FENVENIA Electronic";
             // 
