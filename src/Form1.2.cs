@@ -33,7 +33,7 @@ namespace QP_V4
                         File.Delete(MOV[P_Indx, M_Indx].dir);
                         // Shifts slot m+1 into slot m for m from M_Indx up to Fixa-2. For example,
                         // with Fixa = 5 and M_Indx = 2, slot 3 is copied into 2 and slot 4 into 3,
-                        // and slot 4 keeps the values it already had.
+                        // and slot 4 is then emptied.
                         for (int m = M_Indx; m < Fixa - 1; m++)
                         {
                             // Copying is done field by field. A field added to the MOV element
@@ -82,6 +82,7 @@ namespace QP_V4
                             MOV[P_Indx, m].T_Angel = MOV[P_Indx, m + 1].T_Angel;
                             MOV[P_Indx, m].T_Angel_Offset = MOV[P_Indx, m + 1].T_Angel_Offset;
                         }
+                        MOV[P_Indx, Fixa - 1] = new Mo();
                         // Selection moves to the clip before the deleted one. Deleting slot 0
                         // leaves M_Indx at -1, which the guard above treats as no selection.
                         M_Indx--;
@@ -111,6 +112,7 @@ namespace QP_V4
                             Bitmap bmp = new Bitmap(pictureBox1.Width, pictureBox1.Height);
                             Graphics gr = Graphics.FromImage(bmp);
                             gr.Clear(Color.Black);
+                            gr.Dispose();
                             this.pictureBox1.Image = bmp;
                         }
                         // Playback restarts from 0 for the current program whether or not the
@@ -119,7 +121,10 @@ namespace QP_V4
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
             #endregion
         }
 

@@ -110,6 +110,7 @@ namespace QP_V4
                         }
                         // The free-slot search runs only when some program is marked active. It
                         // takes the first slot in program P_Indx whose Mode is null.
+                        int M_Old = M_Indx;
                         if (AA)
                         {
                             M_Indx = 0;
@@ -121,6 +122,14 @@ namespace QP_V4
                                     break;
                                 }
                             }
+                        }
+                        // With no program active, or no free slot, nothing is pasted and the
+                        // selection stays.
+                        if (!AA || M_Indx == Fixa)
+                        {
+                            M_Indx = M_Old;
+                            MessageBox.Show(AA ? "برنامه پر است" : "لطفا برنامه را انتخاب کنید");
+                            return;
                         }
                         // The pasted item gets its own copy of the source film under a new name,
                         // so editing or deleting either item leaves the other's file alone. For
@@ -597,8 +606,9 @@ namespace QP_V4
                             Fconv.Dispose();
 
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            Import_Failed(A, B, ex.Message);
                         }
                     }
 

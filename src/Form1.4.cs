@@ -11,6 +11,23 @@ namespace QP_V4
     public partial class Form1 : Form
     {
         /// <summary>
+        /// Ends an import that threw: gives back the slot it claimed and its name number, as a
+        /// cancel does, brings the selection back to clip m of program p and shows message. With
+        /// no free slot nothing was claimed.
+        /// </summary>
+        private void Import_Failed(int m, int p, string message)
+        {
+            if (P_Indx >= 0 && M_Indx < Fixa)
+            {
+                Prj.MoveIndex--;
+                MOV[P_Indx, M_Indx] = new Mo();
+            }
+            M_Indx = m;
+            P_Indx = p;
+            MessageBox.Show(message);
+        }
+
+        /// <summary>
         /// Adds a picture as a new movie in the current program P_Indx. Nothing happens until a
         /// work folder exists.
         /// </summary>
@@ -29,11 +46,11 @@ namespace QP_V4
                     openFileDialog.Filter = "PIC Files(*.jpg; *.jpeg;  *.bmp)|*.jpg; *.jpeg;  *.bmp";
                     if (openFileDialog.ShowDialog() == DialogResult.OK)
                     {
+                        // Kept so that a cancelled or failed conversion leaves the selection
+                        // where it was.
+                        int tempMIndx = M_Indx, tempPIndx = P_Indx;
                         try
                         {
-                            // Kept so that a cancelled conversion leaves the selection where it
-                            // was.
-                            int tempMIndx = M_Indx, tempPIndx = P_Indx;
                             M_Indx = 0;
                             // A null Mode marks a free slot; the cancel path below relies on this
                             // to give the slot back. The loop picks the lowest free slot in the
@@ -100,8 +117,9 @@ namespace QP_V4
 
                             converterForm.Dispose();
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            Import_Failed(tempMIndx, tempPIndx, ex.Message);
                         }
                     }
                 }
@@ -127,9 +145,9 @@ namespace QP_V4
                     openFileDialog.Filter = " SWF  Files (*.swf)|*.swf;";
                     if (openFileDialog.ShowDialog() == DialogResult.OK)
                     {
+                        int tempMIndx = M_Indx, tempPIndx = P_Indx;
                         try
                         {
-                            int tempMIndx = M_Indx, tempPIndx = P_Indx;
                             M_Indx = 0;
                             while (M_Indx < Fixa && MOV[P_Indx, M_Indx].Mode != null)
                             {
@@ -182,9 +200,9 @@ namespace QP_V4
 
                             converterForm.Dispose();
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-                            MessageBox.Show("kjhg");
+                            Import_Failed(tempMIndx, tempPIndx, ex.Message);
                         }
                     }
                 }
@@ -577,6 +595,14 @@ namespace QP_V4
                     {
                         for (int j = 0; j < Fixa; j++)
                         {
+                            // Files hold fewer than Fixa*Fixa records, and may hold none, so
+                            // reading stops once the stream is used up. Setting k to Fixa
+                            // together with the break leaves both loops.
+                            if (binaryReader.BaseStream.Position == length)
+                            {
+                                k = Fixa;
+                                break;
+                            }
                             int prog_Index = binaryReader.ReadInt32();
                             int move_Index = binaryReader.ReadInt32();
                             MOV[prog_Index, move_Index].CadrDisp.X = binaryReader.ReadInt32();
@@ -694,15 +720,6 @@ namespace QP_V4
                             count = binaryReader.ReadInt32();
                             value3 = binaryReader.ReadBytes(count);
                             File.WriteAllBytes(MOV[prog_Index, move_Index].dir, value3);
-
-                            // Files hold fewer than Fixa*Fixa records, so reading stops once the
-                            // stream is used up. Setting k to Fixa together with the break leaves
-                            // both loops.
-                            if (binaryReader.BaseStream.Position == length)
-                            {
-                                k = Fixa;
-                                break;
-                            }
                         }
                     }
                 }
@@ -727,8 +744,8 @@ namespace QP_V4
             catch (Exception ex)
             {
                 // Values and frame files read before the failure stay as they are; nothing is
-                // rolled back.
-                Prj.Dir_Work = "";
+                // rolled back. Clips added afterwards go to the Work folder.
+                Prj.Dir_Work = $"{Application.StartupPath}\\Work";
                 MessageBox.Show($"خطا{Environment.NewLine}{ex.Message}{Environment.NewLine}خطا 1 = پروژه را از روی دی وی دی باز نکنید {Environment.NewLine}خطا 2 = ممکن است فایل ورژن قدیم باشد ");
             }
         }

@@ -20,7 +20,8 @@ namespace QP_V4
         {
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(dir, FileMode.Open);
+                // The using declaration closes the file also when a read below throws.
+                using System.IO.FileStream fs = new System.IO.FileStream(dir, FileMode.Open);
                 BinaryReader reader = new BinaryReader(fs);
                 long len = reader.BaseStream.Length;
                 // The leading format number is consumed so that the header fields line up. This
@@ -57,6 +58,14 @@ namespace QP_V4
                 {
                     for (int j = 0; j < Fixa; j++)
                     {
+                        // The savers write records only for clips with a Name, so a file usually
+                        // holds fewer than Fixa*Fixa records, and may hold none. Reaching the end
+                        // of the stream stops both loops; setting i to Fixa ends the outer one.
+                        if (reader.BaseStream.Position == len)
+                        {
+                            i = Fixa;
+                            break;
+                        }
                         // k and l come from the record itself and decide which slot it fills. i
                         // and j only count records, so the stored slots need not be contiguous. An
                         // index outside MOV throws and lands in the catch.
@@ -166,15 +175,6 @@ namespace QP_V4
                         bmp = reader.ReadBytes(lena);
                         System.IO.File.WriteAllBytes(MOV[k, l].dir, bmp);
 
-                        // The savers write records only for clips with a Name, so a file usually
-                        // holds fewer than Fixa*Fixa records. Reaching the end of the stream stops
-                        // both loops; setting i to Fixa ends the outer one.
-                        if (reader.BaseStream.Position == len)
-                        {
-                            i = Fixa;
-                            break;
-                        }
-
                     }
                 }
 
@@ -199,7 +199,8 @@ namespace QP_V4
             }
             catch (Exception ex)
             {
-                Prj.Dir_Work = "";
+                // Clips added after a failed open go to the Work folder, as after a good one.
+                Prj.Dir_Work = Application.StartupPath + "\\Work";
                 string Erorr1 = "خطا 1 = پروژه را از روی دی وی دی باز نکنید ";
                 string Erorr2 = "خطا 2 = ممکن است فایل ورژن قدیم باشد ";
                 MessageBox.Show("خطا"+Environment.NewLine+ ex.Message + Environment.NewLine + Erorr1 + Environment.NewLine + Erorr2);
@@ -216,7 +217,8 @@ namespace QP_V4
         {
             // An existing file is emptied here, before any clip data has been read.
             System.IO.FileStream fs = new System.IO.FileStream(dir, FileMode.Create);
-            BinaryWriter writer = new BinaryWriter(fs);
+            // The using declaration closes the file also when a clip's film cannot be read.
+            using BinaryWriter writer = new BinaryWriter(fs);
             // The 1 marks this layout.
             writer.Write(1);
 
@@ -416,7 +418,8 @@ namespace QP_V4
         public void Project_Save_V43_(String dir)
         {
             System.IO.FileStream fs = new System.IO.FileStream(dir, FileMode.Create);
-            BinaryWriter writer = new BinaryWriter(fs);
+            // The using declaration closes the file also when a clip's film cannot be read.
+            using BinaryWriter writer = new BinaryWriter(fs);
             // The 0 marks this layout.
             writer.Write(0);
 

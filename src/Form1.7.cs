@@ -38,6 +38,7 @@ namespace QP_V4
 							Prj.Remote=0;
 						}
 					}
+					frm.Dispose();
 					// The clock row is not a program row, so nothing else is selected.
 					Tree();
 					return;

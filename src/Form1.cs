@@ -152,6 +152,7 @@ namespace QP_V4
         {
             int tmp, tmp1;
             tmp = 0; tmp1 = 0;
+            Form_Text frm = null;
             try
             {
                 timer1.Stop();
@@ -180,7 +181,7 @@ namespace QP_V4
                                 break;
                             }
                         }
-                        Form_Text frm = new Form_Text();
+                        frm = new Form_Text();
                         frm.Prj.width = Prj.width;
                         frm.Prj.height = Prj.height;
                         frm.pictureBox1.Width = Prj.width;
@@ -276,7 +277,18 @@ namespace QP_V4
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // With no free slot the film the dialog wrote is not kept. The selection comes
+                // back, and the user is told why.
+                if (M_Indx == Fixa)
+                {
+                    File.Delete(frm.Prj.dir);
+                }
+                M_Indx = tmp;
+                P_Indx = tmp1;
+                MessageBox.Show(ex.Message);
+            }
         }
         #endregion
         #region New Project
@@ -429,11 +441,10 @@ namespace QP_V4
         #region UP_Config_CadrDisp
         /// <summary>
         /// Shrinks the display rectangle of every clip with a real length in an active program when
-        /// the panel gets smaller. Only Width and Height change; X and Y never move. If shrinking
-        /// by the delta would leave 16 px or less, the size is set to the whole new panel size
-        /// instead. Example: the width goes from 256 to 192 (delta 64). A clip at X=0, W=256
-        /// becomes W=192. A clip at X=150, W=70 overhangs, and 70-64=6 is 16 or less, so it becomes
-        /// W=192.
+        /// the panel gets smaller. Width and Height shrink by the delta. If that would leave 16 px
+        /// or less, the clip takes the whole new panel width or height from 0 instead. Example:
+        /// the width goes from 256 to 192 (delta 64). A clip at X=0, W=256 becomes W=192. A clip
+        /// at X=150, W=70 overhangs, and 70-64=6 is 16 or less, so it becomes X=0, W=192.
         /// </summary>
         private void UP_Config_CadrDisp(int X_Dalta, int Y_Delta, int PW_new, int PH_new)
         {
@@ -454,6 +465,7 @@ namespace QP_V4
                                 }
                                 else
                                 {
+                                    MOV[i, j].CadrDisp.X = 0;
                                     MOV[i, j].CadrDisp.Width = PW_new;
                                 }
                             }
@@ -465,6 +477,7 @@ namespace QP_V4
                                 }
                                 else
                                 {
+                                    MOV[i, j].CadrDisp.Y = 0;
                                     MOV[i, j].CadrDisp.Height = PH_new;
                                 }
                             }
@@ -562,8 +575,9 @@ namespace QP_V4
                         MOV[P_Indx, M_Indx].T_Code_EffA =frm.CadrSelect;
                         MOV[P_Indx, M_Indx].T_Gam_A = (int)frm.numericGam.Value;
                         MOV[P_Indx, M_Indx].T_Code_EffB = frm.toolStripComboBox1.SelectedIndex;
-                        // An unchecked box leaves its field untouched, so the field keeps whatever
-                        // value the slot already held.
+                        // An unchecked box leaves its field at 0, whatever value the slot held
+                        // before.
+                        MOV[P_Indx, M_Indx].T_Gam_B = MOV[P_Indx, M_Indx].T_Gam_C = MOV[P_Indx, M_Indx].T_Gam_D = MOV[P_Indx, M_Indx].T_Repeat_B = 0;
                         if (frm.checkBox1.Checked)
                         {
                             MOV[P_Indx, M_Indx].T_Gam_B = 1;
@@ -656,12 +670,12 @@ namespace QP_V4
                     OpenAvi.Filter = " Video File (*.avi,*.mpg,*.mpeg,*.wmv,*.mp4,*.mov)|*.avi;*.mpg;*.mpeg;*.wmv;*.mp4;*.mov;";
                     if (OpenAvi.ShowDialog() == DialogResult.OK)
                     {
+                        tmp = M_Indx; tmp1 = P_Indx;
                         try
                         {
                             // The slot is claimed before the converter runs. Mode, Name and dir
                             // are set and MoveIndex is advanced, because the converter is handed
                             // dir as its output path. On cancel these are rolled back below.
-                            tmp = M_Indx; tmp1 = P_Indx;
                             M_Indx = 0;
                             M_Indx = 0;
                             for (; M_Indx < Fixa; M_Indx++)
@@ -729,7 +743,7 @@ namespace QP_V4
                         }
                         catch (Exception I)
                         {
-                            MessageBox.Show(I.ToString());
+                            Import_Failed(tmp, tmp1, I.ToString());
                         }
                     }
                 }

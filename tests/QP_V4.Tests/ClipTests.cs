@@ -77,6 +77,56 @@ namespace QP_V4.Tests
         }
 
         [Fact]
+        public void AFullProgramTakesNoMoreClipsUntilOneIsDeleted()
+        {
+            string gif = Path.Combine(Path.GetTempPath(), "qp_full.gif"), bmp = Path.Combine(Path.GetTempPath(), "qp_full.bmp");
+            File.WriteAllText(gif, "");
+            File.WriteAllText(bmp, "");
+            using (Form1 form = App.Start())
+            {
+                App.Click(form, "toolStripButton4_Click");
+                App.Click(form, "toolStripButton4_Click");
+                App.AddClip(form, 0, 0, "c", Color.Red);
+                for (int m = 0; m < 100; m++)
+                {
+                    App.AddClip(form, 1, m, m + "_f", Color.Green);
+                }
+                App.SetPrj(form, "MoveIndex", 100);
+                Form1.Mo[,] mov = App.Get<Form1.Mo[,]>(form, "MOV");
+                string prog1 = App.Prj<string>(form, "Dir_Work") + "\\Prog1";
+                App.Set(form, "P_Indx", 0);
+                App.Set(form, "M_Indx", 0);
+                App.Call(form, "MOV_COPY");
+                App.Set(form, "P_Indx", 1);
+                App.Set(form, "M_Indx", 5);
+
+                // Paste, each import and a new text each say so, and leave the clips, the
+                // folder, the counter and the selection as they were.
+                App.Modal(() => App.Call(form, "MOV_PASTE"), App.OK);
+                App.Modal(() => App.Click(form, "gIFToolStripMenuItem_Click"), App.FileName(gif), App.OK);
+                App.Modal(() => App.Click(form, "imageToolStripMenuItem_Click"), App.FileName(bmp), App.OK);
+                App.Modal(() => App.Click(form, "textToolStripMenuItem_Click"), f =>
+                {
+                    ((Form_Text)f).richTextBox1.Text = "A";
+                    ((Form_Text)f).buttonOK.PerformClick();
+                }, App.OK);
+                Assert.Equal(100, Directory.GetFiles(prog1).Length);
+                Assert.Equal(100, App.Prj<int>(form, "MoveIndex"));
+                Assert.Equal(new[] { 1, 5 }, new[] { App.Get<int>(form, "P_Indx"), App.Get<int>(form, "M_Indx") });
+
+                App.Modal(() => App.Click(form, "button1_Click_1"), App.Yes);
+                Assert.Equal("99_f", mov[1, 98].Name);
+                Assert.Null(mov[1, 99].Mode);
+
+                // With no program active, nothing is pasted over the selected clip.
+                App.Set(form, "M_Indx", 0);
+                System.Array.Clear(App.Prj<int[]>(form, "Prog_Active"), 0, 100);
+                App.Modal(() => App.Call(form, "MOV_PASTE"), App.OK);
+                Assert.Equal("0_f", mov[1, 0].Name);
+            }
+        }
+
+        [Fact]
         public void RightClickMenuRunsTheChosenAction()
         {
             using (Form1 form = App.Start())

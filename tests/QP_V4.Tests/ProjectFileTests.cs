@@ -123,6 +123,23 @@ namespace QP_V4.Tests
         }
 
         [Fact]
+        public void AFailedOpenFreesTheFileAndKeepsTheWorkFolder()
+        {
+            // An old-format project cut short inside its header.
+            string path = NewPath("cut");
+            File.WriteAllBytes(path, new byte[12]);
+            using (Form1 form = App.Start())
+            {
+                App.Modal(() => App.Click(form, "openToolStripMenuItem_Click"), App.FileName(path), App.OK);
+                using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                }
+                App.Click(form, "toolStripButton4_Click");
+                Assert.True(Directory.Exists(Path.Combine(Application.StartupPath, "Work", "Prog0")));
+            }
+        }
+
+        [Fact]
         public void NewProjectEmptiesTheProjectAndSaveAsKeepsThePath()
         {
             string path = NewPath("saveas");

@@ -84,6 +84,8 @@ namespace QP_V4.Tests
             using (Form1 form = App.Start())
             {
                 App.Click(form, "toolStripButton4_Click");
+                // A free slot can keep the settings of a clip that was there before.
+                App.Get<Form1.Mo[,]>(form, "MOV")[0, 0].T_Gam_C = 1;
                 App.Modal(() => App.Click(form, "borderToolStripMenuItem_Click"), f =>
                 {
                     Form_Border b = (Form_Border)f;
@@ -98,6 +100,7 @@ namespace QP_V4.Tests
                 Assert.Equal("B", mov[0, 0].Mode);
                 Assert.Equal(new[] { 128, 64, 25 }, (int[])App.Call(form, "QPFilm_Info", mov[0, 0].dir));
                 Assert.Equal(25, mov[0, 0].lenth_real);
+                Assert.Equal(0, mov[0, 0].T_Gam_C);
                 // Only the top side is drawn: a band of the 8-pixel tile.
                 Assert.True(Inside(Frame(mov[0, 0].dir, 0), new Rectangle(0, 0, 128, 8)));
 
