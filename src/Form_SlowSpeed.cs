@@ -49,8 +49,9 @@ namespace QP_V4
             // This is the fifth int32 of the source header.
             SlowSpeed_OLD = QPFilm_Info_SlowSpeed(dir_Read);//پر سرعت های موجود در فیلم متضا
             // Example: MaxFrame 1000 and SlowSpeed_OLD 1 give AA 500 kept frames; SlowSpeed_New 3
-            // gives BB 4, so hed holds 2000 entries.
-            int AA = MaxFrame / (SlowSpeed_OLD + 1); //حداکثر فرم جدید
+            // gives BB 4, so hed holds 2000 entries. A last, shorter run counts too: 1000 frames
+            // at SlowSpeed_OLD 2 keep 334.
+            int AA = (MaxFrame + SlowSpeed_OLD) / (SlowSpeed_OLD + 1); //حداکثر فرم جدید
             int BB = SlowSpeed_New + 1;
 
 

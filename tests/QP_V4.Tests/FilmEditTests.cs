@@ -111,6 +111,13 @@ namespace QP_V4.Tests
             // Equal speeds write the film again unchanged.
             Slow(a, b, 0);
             Assert.Equal(Expected(0, Color.Red, Color.Lime, Color.Blue), Read(b));
+            // A count that is no multiple of the old speed + 1 keeps its last, shorter run.
+            Film.Write(a, 8, 4, Color.Red, Color.Red, Color.Lime, Color.Lime, Color.Blue);
+            byte[] film = File.ReadAllBytes(a);
+            film[16] = 1;
+            File.WriteAllBytes(a, film);
+            Slow(a, b, 0);
+            Assert.Equal(Expected(0, Color.Red, Color.Lime, Color.Blue), Read(b));
         }
 
         [Fact]
