@@ -208,10 +208,11 @@ namespace QP_V4
                     BIN.BaseStream.Seek(MaxFrame * 8 + 32 + hed1, SeekOrigin.Begin);
 
                     byte[] bm = BIN.ReadBytes((int)(hed2 - hed1));
+                    // MMM stays open because an Image from Image.FromStream needs its stream for
+                    // its lifetime.
                     System.IO.MemoryStream MMM = new System.IO.MemoryStream(bm);
                     image = Image.FromStream(MMM);
 
-                    MMM.Close();
                     BIN.Close();
 
                 }
