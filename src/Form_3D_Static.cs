@@ -270,9 +270,7 @@ namespace QP_V4
                 Regex tmp = new Regex("([\\s\\(\\:]*[a-zA-Z]+[\\s\\)\\:]*)+");
              
                 SolidBrush Text_Color = new SolidBrush(Color.FromArgb(255, 255, 255));
-                // Near-black rather than 0,0,0 because the trim below treats only pixels with R, G
-                // and B all 0 as empty, so an outline in 1,1,1 still counts toward the crop. The
-                // 2,2,2 shadows rely on the same rule.
+                // Near-black 1,1,1 unless comboBox2 picks the near-white outline.
                 SolidBrush Text_Margin_Color = new SolidBrush(Color.FromArgb(1, 1, 1));
                 if (comboBox2_SelectedIndex == 1)
                 {
@@ -570,8 +568,7 @@ namespace QP_V4
                     gs.DrawString(s, fon, Text_SkirtBrush, new Point((po.X + 7), po.Y + 7));
                 }
 
-                // Styles 29 to 32 use six near-black copies. They are 2,2,2 rather than 0,0,0 so
-                // that the trim keeps them.
+                // Styles 29 to 32 use six near-black copies, 2,2,2.
                 if (toolStripComboBox2_SelectedIndex == 29)
                 {
                     for (int m = 6; m > 0; m--)
@@ -727,14 +724,14 @@ namespace QP_V4
                 gs.DrawString(s, fon, Text_Color, (PointF)po);
 
                 // Bounding box of the non-empty pixels; Right_11 and Bottom_11 are exclusive. The
-                // bitmap starts fully transparent with colour 0,0,0, so untouched pixels count as
-                // empty.
+                // bitmap starts fully transparent with colour 0,0,0, so only untouched pixels count
+                // as empty: opaque black text counts.
                 int Left_11 = 0, Right_11 = 0, Top_11 = 0, Bottom_11 = 0;
                 for (int i = 0; i < size.Width; i++)
                 {
                     for (int j = 0; j < size.Height; j++)
                     {
-                        if (!((Text_Bitmap.GetPixel(i, j).R <= 0) && (Text_Bitmap.GetPixel(i, j).G <= 0) && (Text_Bitmap.GetPixel(i, j).B <= 0)))
+                        if (!((Text_Bitmap.GetPixel(i, j).R <= 0) && (Text_Bitmap.GetPixel(i, j).G <= 0) && (Text_Bitmap.GetPixel(i, j).B <= 0) && (Text_Bitmap.GetPixel(i, j).A <= 0)))
                         {
                             Left_11 = i;
                             // Pushing the outer index past its limit, together with break, leaves
@@ -749,7 +746,7 @@ namespace QP_V4
                 {
                     for (int j = 0; j < size.Height; j++)
                     {
-                        if (!((Text_Bitmap.GetPixel(i, j).R <= 0) && (Text_Bitmap.GetPixel(i, j).G <= 0) && (Text_Bitmap.GetPixel(i, j).B <= 0)))
+                        if (!((Text_Bitmap.GetPixel(i, j).R <= 0) && (Text_Bitmap.GetPixel(i, j).G <= 0) && (Text_Bitmap.GetPixel(i, j).B <= 0) && (Text_Bitmap.GetPixel(i, j).A <= 0)))
                         {
                             Right_11 = i + 1;
                             i = 0;
@@ -764,7 +761,7 @@ namespace QP_V4
                 {
                     for (int j = 0; j < size.Width; j++)
                     {
-                        if (!((Text_Bitmap.GetPixel(j, i).R <= 0) && (Text_Bitmap.GetPixel(j, i).G <= 0) && (Text_Bitmap.GetPixel(j, i).B <= 0)))
+                        if (!((Text_Bitmap.GetPixel(j, i).R <= 0) && (Text_Bitmap.GetPixel(j, i).G <= 0) && (Text_Bitmap.GetPixel(j, i).B <= 0) && (Text_Bitmap.GetPixel(j, i).A <= 0)))
                         {
                             Top_11 = i;
                             i = size.Height;
@@ -777,7 +774,7 @@ namespace QP_V4
                 {
                     for (int j = 0; j < size.Width; j++)
                     {
-                        if (!((Text_Bitmap.GetPixel(j, i).R <= 0) && (Text_Bitmap.GetPixel(j, i).G <= 0) && (Text_Bitmap.GetPixel(j, i).B <= 0)))
+                        if (!((Text_Bitmap.GetPixel(j, i).R <= 0) && (Text_Bitmap.GetPixel(j, i).G <= 0) && (Text_Bitmap.GetPixel(j, i).B <= 0) && (Text_Bitmap.GetPixel(j, i).A <= 0)))
                         {
                             Bottom_11 = i + 1;
                             i = 0;

@@ -79,6 +79,8 @@ namespace QP_V4.Tests
                     t.tabControl1.SelectedIndex = 1;
                     t.comboBoxD.SelectedItem = 2;
                     t.numericUpDown3.Value = 4;
+                    // Black text alone, which counts as drawn all the same.
+                    t.Text_Skirt.Value = 0;
                     t.buttonOK.PerformClick();
                 });
                 Form1.Mo clip = App.Get<Form1.Mo[,]>(form, "MOV")[0, 0];
