@@ -215,6 +215,7 @@ namespace QP_V4
                         bmTmp = TXT_PIC(new Rectangle(0, 0, 128, 64), 0);
                         toolStripComboBox2_SelectedIndex++;
                         g.DrawImage(bmTmp, new Point(i * 138, j * 74));
+                        bmTmp.Dispose();
                         if (T_Pic_indwx == Static_3D_index)
                         {
                             // A 3 px frame inset by 3 so it sits over the tile edge inside its
@@ -225,6 +226,7 @@ namespace QP_V4
                     }
                 }
             }
+            g.Dispose();
             pictureBox1.Image = bm;
         }
 
@@ -836,6 +838,11 @@ namespace QP_V4
 
                 Graphics gs2 = Graphics.FromImage(tmpbmp);
                 gs2.DrawImage(Text_Bitmap1, new Rectangle(tmppo.X, tmppo.Y, Text_Bitmap1.Width, Text_Bitmap1.Height), new Rectangle(0, 0, Text_Bitmap1.Width, Text_Bitmap1.Height), GraphicsUnit.Pixel);
+                gs.Dispose();
+                gs1.Dispose();
+                gs2.Dispose();
+                Text_Bitmap.Dispose();
+                Text_Bitmap1.Dispose();
             }
             catch { }
             return tmpbmp;

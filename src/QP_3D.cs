@@ -118,6 +118,7 @@ namespace QP_V4
 
                 gp.Dispose();
                 gp1.Dispose();
+                bm.Dispose();
 
                 return bm1;
             }
@@ -209,6 +210,7 @@ namespace QP_V4
 
                 gp.Dispose();
                 gp1.Dispose();
+                bm.Dispose();
                 return bm1;
             }
         }
