@@ -185,8 +185,8 @@ namespace QP_V4
 
 
         /// <summary>
-        /// For each column, records the first row from the top with red &gt; 5; columns with no
-        /// such row keep 0. The bitmap width must not exceed 1024, the size of xx.
+        /// For each column that has a row with red &gt; 5, in order, records the first such row from
+        /// the top. The bitmap width must not exceed 1024, the size of xx.
         /// </summary>
         int[] get_code(Bitmap bmc)
         {
@@ -199,7 +199,7 @@ namespace QP_V4
                 {
                     if (bmc.GetPixel(x, y).R > 5)
                     {
-                        xx[x] = y;
+                        xx[the_pixel] = y;
                         the_pixel++;
                         break;
                     }

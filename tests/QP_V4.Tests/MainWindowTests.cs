@@ -159,7 +159,19 @@ namespace QP_V4.Tests
             using (Form1 form = App.Start())
             {
                 App.Modal(() => App.Click(form, "aboutToolStripMenuItem_Click"), App.OK);
-                App.Modal(() => App.Click(form, "button8_Click"), f => f.Close());
+                int[] lit = null;
+                App.Modal(() => App.Click(form, "button8_Click"), f =>
+                {
+                    // The sample window's get_code: the first lit row of each lit column.
+                    using (Bitmap bm = new Bitmap(6, 4))
+                    {
+                        bm.SetPixel(2, 1, Color.White);
+                        bm.SetPixel(4, 3, Color.White);
+                        lit = (int[])App.Call(f, "get_code", bm);
+                    }
+                    f.Close();
+                });
+                Assert.Equal(new[] { 1, 3 }, lit);
 
                 PictureBox preview = App.Get<PictureBox>(form, "pictureBox1");
                 int width = preview.Width;
