@@ -64,7 +64,8 @@ namespace QP_V4
             // the dial again.
             Point[] tt5 = F_line_angel(L - 4, trackBar1.Value * 6 + 90, new Point(W / 2 + p, H / 2), "C", "UP", 1);
 
-            g.DrawLine(new Pen(Brushes.White, 1), tt5[0], tt5[tt5.Length - 1]);
+            g.DrawLine(Pens.White, tt5[0], tt5[tt5.Length - 1]);
+            g.Dispose();
 
 
             Point[] tt2 = F_line_angel(L, trackBar1.Value * 6 + 90, new Point(W / 2 + p, H / 2), "C", "UP", 1);
@@ -88,7 +89,7 @@ namespace QP_V4
             }
 
 
-            pictureBox1.Image = bm;
+            Form_EditFilm.SetImage(pictureBox1, bm);
         }
 
 
@@ -107,6 +108,7 @@ namespace QP_V4
             Bitmap bm = new Bitmap(Width, Height);
             Graphics g = Graphics.FromImage(bm);
             int the_DB = 0, the_Buff = 0;
+            Pen pen2 = new Pen(Brushes.White, 2);
 
             int L = Width / 2;
             if (Height < Width) L = Height / 2;
@@ -117,7 +119,7 @@ namespace QP_V4
                 // z*6+90 with "UP"/"C" gives 270+6z degrees. z=0 points straight up and z=15
                 // points right, so 60 steps of 6 degrees go clockwise round the dial.
                 Point[] tt5 = F_line_angel(L - 4, z * 6 + 90, new Point(Width / 2, Height / 2), "C", "UP", 1);
-                g.DrawLines(new Pen(Brushes.White, 1), tt5);
+                g.DrawLines(Pens.White, tt5);
 
                 hub12_buff = HUB12_F3_Clock(bm, 0, 0, 50);
 
@@ -144,7 +146,7 @@ namespace QP_V4
             {
                 g.Clear(Color.Black);
                 Point[] tt5 = F_line_angel(L - 4, z * 6 + 90, new Point(Width / 2, Height / 2), "C", "UP", 1);
-                g.DrawLines(new Pen(Brushes.White, 2), tt5);
+                g.DrawLines(pen2, tt5);
 
                 hub12_buff = HUB12_F3_Clock(bm, 0, 0, 50);
                 the_Buff = 0;
@@ -163,7 +165,7 @@ namespace QP_V4
             {
                 g.Clear(Color.Black);
                 Point[] tt5 = F_line_angel(L - 7, z * 6 + 90, new Point(Width / 2, Height / 2), "C", "UP", 1);
-                g.DrawLines(new Pen(Brushes.White, 2), tt5);
+                g.DrawLines(pen2, tt5);
 
                 hub12_buff = HUB12_F3_Clock(bm, 0, 0, 50);
                 the_Buff = 0;
@@ -178,8 +180,10 @@ namespace QP_V4
                     }
                 }
             }
+            g.Dispose();
+            pen2.Dispose();
             label1.Text = the_DB.ToString();
-            pictureBox1.Image = bm;
+            Form_EditFilm.SetImage(pictureBox1, bm);
             return CCCode;
         }
 
@@ -579,6 +583,8 @@ namespace QP_V4
                             the_Bitmap++;
                         }
                     }
+                    G.Dispose();
+                    bitm1.Dispose();
                     if (DATA == 0)
                     {
                         for (the_i = 0; the_i < 2048; the_i++)
