@@ -254,8 +254,11 @@ namespace QP_V4
                    
                         // Clip frames loop: strat 10, lenth_real 25 and frame 40 give clip frame
                         // 5. A lenth_real of 0 throws and skips the rest of this frame's clips.
-                        Bitmap Map = new Bitmap(QPFilm_Read(MOV[Prog_Count, Index].dir, ((Frame - MOV[Prog_Count, Index].strat) % MOV[Prog_Count, Index].lenth_real)));
-                        gScreen.DrawImage(Map, MOV[Prog_Count, Index].CadrDisp, MOV[Prog_Count, Index].CadrSource, GraphicsUnit.Pixel);
+                        using (Image img = QPFilm_Read(MOV[Prog_Count, Index].dir, ((Frame - MOV[Prog_Count, Index].strat) % MOV[Prog_Count, Index].lenth_real)))
+                        using (Bitmap Map = new Bitmap(img))
+                        {
+                            gScreen.DrawImage(Map, MOV[Prog_Count, Index].CadrDisp, MOV[Prog_Count, Index].CadrSource, GraphicsUnit.Pixel);
+                        }
                     
                     }
 
@@ -263,6 +266,10 @@ namespace QP_V4
             }
             catch
             {
+            }
+            finally
+            {
+                gScreen?.Dispose();
             }
         }
 
@@ -272,7 +279,7 @@ namespace QP_V4
         /// </summary>
         public static Image QPFilm_Read(string dir, int f)
         {
-            BinaryReader BIN = new BinaryReader(System.IO.File.Open(dir, FileMode.Open));
+            using BinaryReader BIN = new BinaryReader(System.IO.File.Open(dir, FileMode.Open));
 
             int MinX = 0;
             MinX = BIN.ReadInt32(); //4
