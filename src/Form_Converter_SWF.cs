@@ -129,8 +129,10 @@ namespace QP_V4
                 this.progressBar1.Maximum = this.MaxFrame + 1;
                 this.timer1.Start();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("خطا" + Environment.NewLine + Path.GetFileName(this.dir_Base) + Environment.NewLine + ex.Message);
+                base.DialogResult = DialogResult.Cancel;
             }
         }
 

@@ -138,13 +138,17 @@ namespace QP_V4.Tests
             string text = Path.Combine(Path.GetTempPath(), "qp_text.gif");
             File.WriteAllText(text, "not a picture");
             string sound = Media("qp_sound.wav", "-f lavfi -i sine=d=0.2");
+            // A movie cut off after its first eight bytes.
+            string cut = Path.Combine(Path.GetTempPath(), "qp_cut.swf");
+            File.WriteAllBytes(cut, new byte[] { (byte)'F', (byte)'W', (byte)'S', 6, 8, 0, 0, 0 });
             using (Form1 form = StartWithProgram())
             {
-                foreach (string[] job in new[] { new[] { "gIFToolStripMenuItem_Click", text }, new[] { "imageToolStripMenuItem_Click", text }, new[] { "aVIToolStripMenuItem_Click", sound } })
+                foreach (string[] job in new[] { new[] { "gIFToolStripMenuItem_Click", text }, new[] { "imageToolStripMenuItem_Click", text }, new[] { "aVIToolStripMenuItem_Click", sound }, new[] { "sWFToolStripMenuItem_Click", cut } })
                 {
                     string shown = null;
-                    // The converter is up when it reads the file and shows the message.
-                    Form1.Mo clip = Import(form, job[0], job[1], f => { }, f =>
+                    // The converter is up when it reads the file and shows the message; Cancel
+                    // closes it if no message follows.
+                    Form1.Mo clip = Import(form, job[0], job[1], f => f.DialogResult = DialogResult.Cancel, f =>
                     {
                         shown = f.GetType().Name;
                         f.DialogResult = DialogResult.OK;
