@@ -733,8 +733,18 @@ namespace QP_V4
                     this.axShockwaveFlash1.GotoFrame(0);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                // While recording the window cannot be closed and the same frame would fail on
+                // every tick, so the recording ends with the message and Cancel.
+                if (this.Record)
+                {
+                    this.timer1.Stop();
+                    this.FileSave.Close();
+                    this.Record = false;
+                    MessageBox.Show("خطا" + Environment.NewLine + Path.GetFileName(this.dir_Base) + Environment.NewLine + ex.Message);
+                    base.DialogResult = DialogResult.Cancel;
+                }
             }
         }
 

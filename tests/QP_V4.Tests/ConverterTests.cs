@@ -124,6 +124,18 @@ namespace QP_V4.Tests
                 AssertFilm(form, clip, "S", 128, 64, 3);
                 Bitmap[] frames = Enumerable.Range(0, 3).Select(i => (Bitmap)Form_Export_QPD.QPFilm_Read(clip.dir, i)).ToArray();
                 Assert.NotEqual(Pixels(frames[0]), Pixels(frames[1]));
+
+                // A frame that cannot be saved (no save format) ends the recording with the
+                // message and Cancel.
+                using (Form_Converter_SWF c = new Form_Converter_SWF { P_width = 128, P_height = 64, dir_Base = swf, dir_Out = clip.dir + ".2" })
+                {
+                    c.Show();
+                    App.Get<Button>(c, "button5").PerformClick();
+                    App.Modal(() => App.Click(c, "timer1_Tick"), App.OK);
+                    Assert.Equal(DialogResult.Cancel, c.DialogResult);
+                    // Closed, so it can be read.
+                    Assert.Empty(File.ReadAllBytes(clip.dir + ".2"));
+                }
             }
         }
 
