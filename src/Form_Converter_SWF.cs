@@ -83,12 +83,14 @@ namespace QP_V4
         {
             if (gcv != null)
             {
-                gcv.DrawRectangle(new Pen(Brushes.Yellow, 2f), rec);
+                Pen pen = new Pen(Brushes.Yellow, 2f);
+                gcv.DrawRectangle(pen, rec);
                 // Draws 6x6 handles at the midpoint of each edge.
-                gcv.DrawRectangle(new Pen(Brushes.Yellow, 2f), new Rectangle((rec.X + (rec.Width / 2)), rec.Y, 6, 6));
-                gcv.DrawRectangle(new Pen(Brushes.Yellow, 2f), new Rectangle((rec.X + (rec.Width / 2)), (rec.Y + rec.Height) - 6, 6, 6));
-                gcv.DrawRectangle(new Pen(Brushes.Yellow, 2f), new Rectangle(rec.X, (rec.Y + (rec.Height / 2)), 6, 6));
-                gcv.DrawRectangle(new Pen(Brushes.Yellow, 2f), new Rectangle((rec.X + rec.Width) - 6, (rec.Y + (rec.Height / 2)), 6, 6));
+                gcv.DrawRectangle(pen, new Rectangle((rec.X + (rec.Width / 2)), rec.Y, 6, 6));
+                gcv.DrawRectangle(pen, new Rectangle((rec.X + (rec.Width / 2)), (rec.Y + rec.Height) - 6, 6, 6));
+                gcv.DrawRectangle(pen, new Rectangle(rec.X, (rec.Y + (rec.Height / 2)), 6, 6));
+                gcv.DrawRectangle(pen, new Rectangle((rec.X + rec.Width) - 6, (rec.Y + (rec.Height / 2)), 6, 6));
+                pen.Dispose();
             }
         }
 
@@ -598,6 +600,7 @@ namespace QP_V4
                         if (this.Frame_OK)
                         {
                             this.axShockwaveFlash1.GotoFrame(this.Frame);
+                            this.Bmp.Dispose();
                             this.Bmp = new Bitmap(this.axShockwaveFlash1.Width, this.axShockwaveFlash1.Height);
                             this.grt = Graphics.FromImage(this.Bmp);
                             // CopyFromScreen grabs whatever is on screen at that spot, so the
@@ -605,14 +608,18 @@ namespace QP_V4
                             // panel2's coordinates and only matches form coordinates while panel2
                             // sits at the client origin.
                             this.grt.CopyFromScreen(base.PointToScreen(new Point(this.axShockwaveFlash1.Location.X, this.axShockwaveFlash1.Location.Y)), new Point(0, 0), new Size(this.axShockwaveFlash1.Width, this.axShockwaveFlash1.Height));
+                            this.grt.Dispose();
                             this.bm_Out = new Bitmap(P_width, P_height);
                             this.g_Out = Graphics.FromImage(this.bm_Out);
                             // Stretches the crop rectangle to fill the full P_width x P_height
                             // output. A 120x90 crop of a 240x180 movie is scaled up two times.
                             this.g_Out.DrawImage(this.Bmp, new Rectangle(0, 0, P_width, P_height), this.CadrSource, GraphicsUnit.Pixel);
+                            this.g_Out.Dispose();
                             if (this.checkBox1.Checked)
                             {
-                                this.bm_Out = MakeGrayscale3(this.bm_Out);
+                                Bitmap color = this.bm_Out;
+                                this.bm_Out = MakeGrayscale3(color);
+                                color.Dispose();
                             }
                             this.label13.Text = this.trackBar1.Value.ToString();
                             if (this.trackBar1.Value > 0)
@@ -631,9 +638,10 @@ namespace QP_V4
                                         }
                                     }
                                 }
+                                this.bm_Out.Dispose();
                                 this.bm_Out = this.bmbBack;
                             }
-                            this.pictureBox2.Image = this.bm_Out;
+                            Form_EditFilm.SetImage(this.pictureBox2, this.bm_Out);
                             this.image = this.bm_Out;
                             // Every frame stays in this MemoryStream until the end, so memory
                             // grows with frame count and image size.
@@ -658,22 +666,28 @@ namespace QP_V4
                         // Lets the Flash control repaint the new frame before the screen is
                         // captured.
                         Application.DoEvents();
+                        this.Bmp.Dispose();
                         this.Bmp = new Bitmap(this.axShockwaveFlash1.Width, this.axShockwaveFlash1.Height);
                         this.grt = Graphics.FromImage(this.Bmp);
                         this.grt.CopyFromScreen(base.PointToScreen(new Point(this.axShockwaveFlash1.Location.X, this.axShockwaveFlash1.Location.Y)), new Point(0, 0), new Size(this.axShockwaveFlash1.Width, this.axShockwaveFlash1.Height));
+                        this.grt.Dispose();
                         this.bm_1 = new Bitmap(P_width, P_height);
                         this.g_1 = Graphics.FromImage(this.bm_1);
                         // The preview copies the source 1:1 and draws the crop frame on top. Only
                         // pictureBox2 shows the cropped result.
                         this.g_1.DrawImage(this.Bmp, new Rectangle(0, 0, P_width, P_height), new Rectangle(0, 0, P_width, P_height), GraphicsUnit.Pixel);
                         this.CadrView(this.g_1, this.CadrSource);
-                        this.pictureBox1.Image = this.bm_1;
+                        this.g_1.Dispose();
+                        Form_EditFilm.SetImage(this.pictureBox1, this.bm_1);
                         this.bm_Out = new Bitmap(P_width, P_height);
                         this.g_Out = Graphics.FromImage(this.bm_Out);
                         this.g_Out.DrawImage(this.Bmp, new Rectangle(0, 0, P_width, P_height), this.CadrSource, GraphicsUnit.Pixel);
+                        this.g_Out.Dispose();
                         if (this.checkBox1.Checked)
                         {
-                            this.bm_Out = MakeGrayscale3(this.bm_Out);
+                            Bitmap color = this.bm_Out;
+                            this.bm_Out = MakeGrayscale3(color);
+                            color.Dispose();
                         }
                         this.label13.Text = this.trackBar1.Value.ToString();
                         if (this.trackBar1.Value > 0)
@@ -689,9 +703,10 @@ namespace QP_V4
                                     }
                                 }
                             }
+                            this.bm_Out.Dispose();
                             this.bm_Out = this.bmbBack;
                         }
-                        this.pictureBox2.Image = this.bm_Out;
+                        Form_EditFilm.SetImage(this.pictureBox2, this.bm_Out);
                         this.label1.Text = this.Frame.ToString();
                         this.Frame++;
                     }
