@@ -600,6 +600,10 @@ namespace QP_V4
                         if (this.Frame_OK)
                         {
                             this.axShockwaveFlash1.GotoFrame(this.Frame);
+                            // Paints the new frame before the screen is captured. Unlike
+                            // Application.DoEvents it runs no other message, so no tick can start
+                            // inside this one.
+                            this.axShockwaveFlash1.Refresh();
                             this.Bmp.Dispose();
                             this.Bmp = new Bitmap(this.axShockwaveFlash1.Width, this.axShockwaveFlash1.Height);
                             this.grt = Graphics.FromImage(this.Bmp);
