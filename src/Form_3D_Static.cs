@@ -215,6 +215,7 @@ namespace QP_V4
                         bmTmp = TXT_PIC(new Rectangle(0, 0, 128, 64), 0);
                         toolStripComboBox2_SelectedIndex++;
                         g.DrawImage(bmTmp, new Point(i * 138, j * 74));
+                        bmTmp.Dispose();
                         if (T_Pic_indwx == Static_3D_index)
                         {
                             // A 3 px frame inset by 3 so it sits over the tile edge inside its
@@ -225,6 +226,7 @@ namespace QP_V4
                     }
                 }
             }
+            g.Dispose();
             pictureBox1.Image = bm;
         }
 
@@ -270,9 +272,7 @@ namespace QP_V4
                 Regex tmp = new Regex("([\\s\\(\\:]*[a-zA-Z]+[\\s\\)\\:]*)+");
              
                 SolidBrush Text_Color = new SolidBrush(Color.FromArgb(255, 255, 255));
-                // Near-black rather than 0,0,0 because the trim below treats only pixels with R, G
-                // and B all 0 as empty, so an outline in 1,1,1 still counts toward the crop. The
-                // 2,2,2 shadows rely on the same rule.
+                // Near-black 1,1,1 unless comboBox2 picks the near-white outline.
                 SolidBrush Text_Margin_Color = new SolidBrush(Color.FromArgb(1, 1, 1));
                 if (comboBox2_SelectedIndex == 1)
                 {
@@ -570,8 +570,7 @@ namespace QP_V4
                     gs.DrawString(s, fon, Text_SkirtBrush, new Point((po.X + 7), po.Y + 7));
                 }
 
-                // Styles 29 to 32 use six near-black copies. They are 2,2,2 rather than 0,0,0 so
-                // that the trim keeps them.
+                // Styles 29 to 32 use six near-black copies, 2,2,2.
                 if (toolStripComboBox2_SelectedIndex == 29)
                 {
                     for (int m = 6; m > 0; m--)
@@ -727,14 +726,14 @@ namespace QP_V4
                 gs.DrawString(s, fon, Text_Color, (PointF)po);
 
                 // Bounding box of the non-empty pixels; Right_11 and Bottom_11 are exclusive. The
-                // bitmap starts fully transparent with colour 0,0,0, so untouched pixels count as
-                // empty.
+                // bitmap starts fully transparent with colour 0,0,0, so only untouched pixels count
+                // as empty: opaque black text counts.
                 int Left_11 = 0, Right_11 = 0, Top_11 = 0, Bottom_11 = 0;
                 for (int i = 0; i < size.Width; i++)
                 {
                     for (int j = 0; j < size.Height; j++)
                     {
-                        if (!((Text_Bitmap.GetPixel(i, j).R <= 0) && (Text_Bitmap.GetPixel(i, j).G <= 0) && (Text_Bitmap.GetPixel(i, j).B <= 0)))
+                        if (!((Text_Bitmap.GetPixel(i, j).R <= 0) && (Text_Bitmap.GetPixel(i, j).G <= 0) && (Text_Bitmap.GetPixel(i, j).B <= 0) && (Text_Bitmap.GetPixel(i, j).A <= 0)))
                         {
                             Left_11 = i;
                             // Pushing the outer index past its limit, together with break, leaves
@@ -749,7 +748,7 @@ namespace QP_V4
                 {
                     for (int j = 0; j < size.Height; j++)
                     {
-                        if (!((Text_Bitmap.GetPixel(i, j).R <= 0) && (Text_Bitmap.GetPixel(i, j).G <= 0) && (Text_Bitmap.GetPixel(i, j).B <= 0)))
+                        if (!((Text_Bitmap.GetPixel(i, j).R <= 0) && (Text_Bitmap.GetPixel(i, j).G <= 0) && (Text_Bitmap.GetPixel(i, j).B <= 0) && (Text_Bitmap.GetPixel(i, j).A <= 0)))
                         {
                             Right_11 = i + 1;
                             i = 0;
@@ -764,7 +763,7 @@ namespace QP_V4
                 {
                     for (int j = 0; j < size.Width; j++)
                     {
-                        if (!((Text_Bitmap.GetPixel(j, i).R <= 0) && (Text_Bitmap.GetPixel(j, i).G <= 0) && (Text_Bitmap.GetPixel(j, i).B <= 0)))
+                        if (!((Text_Bitmap.GetPixel(j, i).R <= 0) && (Text_Bitmap.GetPixel(j, i).G <= 0) && (Text_Bitmap.GetPixel(j, i).B <= 0) && (Text_Bitmap.GetPixel(j, i).A <= 0)))
                         {
                             Top_11 = i;
                             i = size.Height;
@@ -777,7 +776,7 @@ namespace QP_V4
                 {
                     for (int j = 0; j < size.Width; j++)
                     {
-                        if (!((Text_Bitmap.GetPixel(j, i).R <= 0) && (Text_Bitmap.GetPixel(j, i).G <= 0) && (Text_Bitmap.GetPixel(j, i).B <= 0)))
+                        if (!((Text_Bitmap.GetPixel(j, i).R <= 0) && (Text_Bitmap.GetPixel(j, i).G <= 0) && (Text_Bitmap.GetPixel(j, i).B <= 0) && (Text_Bitmap.GetPixel(j, i).A <= 0)))
                         {
                             Bottom_11 = i + 1;
                             i = 0;
@@ -839,6 +838,11 @@ namespace QP_V4
 
                 Graphics gs2 = Graphics.FromImage(tmpbmp);
                 gs2.DrawImage(Text_Bitmap1, new Rectangle(tmppo.X, tmppo.Y, Text_Bitmap1.Width, Text_Bitmap1.Height), new Rectangle(0, 0, Text_Bitmap1.Width, Text_Bitmap1.Height), GraphicsUnit.Pixel);
+                gs.Dispose();
+                gs1.Dispose();
+                gs2.Dispose();
+                Text_Bitmap.Dispose();
+                Text_Bitmap1.Dispose();
             }
             catch { }
             return tmpbmp;

@@ -124,6 +124,18 @@ namespace QP_V4.Tests
                 AssertFilm(form, clip, "S", 128, 64, 3);
                 Bitmap[] frames = Enumerable.Range(0, 3).Select(i => (Bitmap)Form_Export_QPD.QPFilm_Read(clip.dir, i)).ToArray();
                 Assert.NotEqual(Pixels(frames[0]), Pixels(frames[1]));
+
+                // A frame that cannot be saved (no save format) ends the recording with the
+                // message and Cancel.
+                using (Form_Converter_SWF c = new Form_Converter_SWF { P_width = 128, P_height = 64, dir_Base = swf, dir_Out = clip.dir + ".2" })
+                {
+                    c.Show();
+                    App.Get<Button>(c, "button5").PerformClick();
+                    App.Modal(() => App.Click(c, "timer1_Tick"), App.OK);
+                    Assert.Equal(DialogResult.Cancel, c.DialogResult);
+                    // Closed, so it can be read.
+                    Assert.Empty(File.ReadAllBytes(clip.dir + ".2"));
+                }
             }
         }
 
@@ -138,13 +150,17 @@ namespace QP_V4.Tests
             string text = Path.Combine(Path.GetTempPath(), "qp_text.gif");
             File.WriteAllText(text, "not a picture");
             string sound = Media("qp_sound.wav", "-f lavfi -i sine=d=0.2");
+            // A movie cut off after its first eight bytes.
+            string cut = Path.Combine(Path.GetTempPath(), "qp_cut.swf");
+            File.WriteAllBytes(cut, new byte[] { (byte)'F', (byte)'W', (byte)'S', 6, 8, 0, 0, 0 });
             using (Form1 form = StartWithProgram())
             {
-                foreach (string[] job in new[] { new[] { "gIFToolStripMenuItem_Click", text }, new[] { "imageToolStripMenuItem_Click", text }, new[] { "aVIToolStripMenuItem_Click", sound } })
+                foreach (string[] job in new[] { new[] { "gIFToolStripMenuItem_Click", text }, new[] { "imageToolStripMenuItem_Click", text }, new[] { "aVIToolStripMenuItem_Click", sound }, new[] { "sWFToolStripMenuItem_Click", cut } })
                 {
                     string shown = null;
-                    // The converter is up when it reads the file and shows the message.
-                    Form1.Mo clip = Import(form, job[0], job[1], f => { }, f =>
+                    // The converter is up when it reads the file and shows the message; Cancel
+                    // closes it if no message follows.
+                    Form1.Mo clip = Import(form, job[0], job[1], f => f.DialogResult = DialogResult.Cancel, f =>
                     {
                         shown = f.GetType().Name;
                         f.DialogResult = DialogResult.OK;
