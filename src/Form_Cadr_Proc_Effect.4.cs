@@ -832,9 +832,9 @@ namespace QP_V4
 			if (Code_EffA == 290)
 			{
 				// y stays within 0..H/2 - 1 over one sine period of W steps. Example: H = 32 gives
-				// a range of 0..15. The source is an H-wide square, stretched to the full width.
+				// a range of 0..15. The frame is drawn 1:1, lowered by y.
 				int y = (int)((Math.Sin(f * 2 * Math.PI / CadrDisp.Width) + 1) * (CadrDisp.Height / 2 - 1) / 2);
-				g.DrawImage(bm_TXT, new Rectangle(0, y, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Height, CadrDisp.Height), GraphicsUnit.Pixel);
+				g.DrawImage(bm_TXT, new Rectangle(0, y, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 			}
 
 			if (Code_EffA == 300)

@@ -135,7 +135,7 @@ namespace QP_V4
             {
                 for (int yy = 0; (yy < CadrDisp.Height); yy += 1)
                 {
-                    g.DrawImage(bm_TXT, new Rectangle(0, yy, CadrDisp.Height + LPB[yy].Y, 1),
+                    g.DrawImage(bm_TXT, new Rectangle(0, yy, CadrDisp.Width + LPB[yy].Y, 1),
                       new Rectangle(0, yy, CadrDisp.Width, 1), GraphicsUnit.Pixel);
                 }
                 Point tmp = LPB[0];

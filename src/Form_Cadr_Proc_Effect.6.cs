@@ -937,7 +937,7 @@ namespace QP_V4
 				// The vertical offset follows one sine period as f goes from 0 to Width, ranging
 				// from 0 to Height / 2 - 1. For Height = 480 that range is 0..239.
 				var y = (int)((Math.Sin((double)(f * 2) * Math.PI / (double)CadrDisp.Width) + 1.0) * (CadrDisp.Height / 2 - 1) / 2.0);
-				g.DrawImage(bm_TXT, new Rectangle(0, y, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Height, CadrDisp.Height), GraphicsUnit.Pixel);
+				g.DrawImage(bm_TXT, new Rectangle(0, y, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 			}
 			//----------------------------------------
 			if (Code_EffC == 300)

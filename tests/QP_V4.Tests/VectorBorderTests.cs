@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -159,6 +160,30 @@ namespace QP_V4.Tests
                 Assert.Equal(new[] { 64, 32, 100 }, (int[])App.Call(form, "QPFilm_Info", film));
                 Assert.Equal(Color.Red.ToArgb(), Frame(film, 50).GetPixel(32, 16).ToArgb());
             }
+        }
+
+        [Theory]
+        // On a frame wider than high, effect B 11 keeps the whole width.
+        [InlineData(0, 11, 0, 128, 32, 128, 32, 0, 100, 0, "Blue")]
+        public void EffectsFillTheFrame(int a, int b, int c, int pictureWidth, int pictureHeight, int width, int height, int frame, int x, int y, string colour)
+        {
+            string film = Path.Combine(Path.GetTempPath(), "qp_cadr_effect.qpf");
+            // The left half of the picture is red, the right half blue.
+            Bitmap picture = new Bitmap(pictureWidth, pictureHeight);
+            using (Graphics gr = Graphics.FromImage(picture))
+            {
+                gr.Clear(Color.Red);
+                gr.FillRectangle(Brushes.Blue, pictureWidth / 2, 0, pictureWidth, pictureHeight);
+            }
+            using (Form_Cadr_Proc_Effect proc = new Form_Cadr_Proc_Effect
+            {
+                bm_TXT = picture, CadrDisp = new Rectangle(0, 0, width, height), dir_Save = film, Format = ImageFormat.Png,
+                Code_EffA = a, Code_EffB = b, Code_EffC = c, Gam_A = 4, Gam_B = 1, Gam_C = 1, Repeat_B = 1
+            })
+            {
+                proc.Effect_3Step();
+            }
+            Assert.Equal(Color.FromName(colour).ToArgb(), Frame(film, frame).GetPixel(x, y).ToArgb());
         }
     }
 }
