@@ -268,9 +268,9 @@ namespace QP_V4
 				// The angle falls by 5 degrees per unit and reaches 0 at p = 64.
 				Bitmap bit = F_RotateImageByAngle(b_tmp_A, 320 - f * Gam_A * 5);
 
-				// The division is integer before the float conversion. W = 100 gives 1, not 1.5,
-				// and a W below 64 gives 0, so nothing is drawn.
-				float ss = CadrDisp.Width / 64;
+				// The width grows by W / 64 per unit, so the image is full width at p = 64. W = 100
+				// gives 1.5.
+				float ss = CadrDisp.Width / 64f;
 
 				g.DrawImage(bit, new Rectangle(0, 0, (int)(f * Gam_A * ss), CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 			}
@@ -512,9 +512,9 @@ namespace QP_V4
 			{
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
-				// The width is reduced by LPA.Length - f pixels and only reaches full width when f
+				// The width is reduced by LPA.Length - p pixels and only reaches full width when p
 				// equals LPA.Length.
-				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width - (LPA.Length - f), CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width - (LPA.Length - f * Gam_A), CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 
 				g.DrawImage(b_tmp_A, new Rectangle(CadrDisp.Width / 2 - LPA[f * Gam_A].X, CadrDisp.Height / 2 - LPA[f * Gam_A].Y, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 

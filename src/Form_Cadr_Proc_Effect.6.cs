@@ -297,9 +297,9 @@ namespace QP_V4
 				// The value passed as the angle falls by 5 per unit of f * Gam_C. For example, f *
 				// Gam_C = 10 gives 270.
 				var tmp_5 = F_RotateImageByAngle(b_tmp_C, 320 - f * Gam_C * 5);
-				// This is integer division, so widths under 64 give 0 and the width never shrinks.
-				// At 640 px the width shrinks by 10 px per unit.
-				var tmp_5tmp = CadrDisp.Width / 64;
+				// The width shrinks by Width / 64 per unit, to nothing at 64 units. At 640 px that
+				// is 10 px per unit.
+				var tmp_5tmp = CadrDisp.Width / 64f;
 				g.DrawImage(tmp_5, new Rectangle(0, 0, CadrDisp.Width - (int)(f * Gam_C * tmp_5tmp), CadrDisp.Height),
 				   new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 			}

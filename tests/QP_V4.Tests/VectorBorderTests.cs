@@ -165,6 +165,9 @@ namespace QP_V4.Tests
         [Theory]
         // On a frame wider than high, effect B 11 keeps the whole width.
         [InlineData(0, 11, 0, 128, 32, 128, 32, 0, 100, 0, "Blue")]
+        // A 34 below 64 wide and A 56 grow toward the whole frame.
+        [InlineData(34, 0, 0, 32, 32, 32, 32, 15, 7, 16, "Red")]
+        [InlineData(56, 0, 0, 64, 32, 64, 32, 11, 50, 16, "Blue")]
         public void EffectsFillTheFrame(int a, int b, int c, int pictureWidth, int pictureHeight, int width, int height, int frame, int x, int y, string colour)
         {
             string film = Path.Combine(Path.GetTempPath(), "qp_cadr_effect.qpf");
