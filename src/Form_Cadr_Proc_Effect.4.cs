@@ -687,7 +687,7 @@ namespace QP_V4
 				if (f > (CadrDisp.Height - LPA[0].Y) / Gam_A)
 				{
 					g.DrawImage(b_tmp_A, new Rectangle(0, LPA[0].Y + (f * Gam_A - (CadrDisp.Height - LPA[0].Y)) / 4, CadrDisp.Width, CadrDisp.Height - LPA[0].Y), new Rectangle(0, f * Gam_A - (CadrDisp.Height - LPA[0].Y), CadrDisp.Width, CadrDisp.Height - LPA[0].Y), GraphicsUnit.Pixel);
-					g.DrawImage(bm_TXT, new Rectangle(0, LPA[0].Y, CadrDisp.Width, (f * Gam_A - (bm_TXT.Height - LPA[0].Y)) / 4), new Rectangle(0, LPA[0].Y, CadrDisp.Width, (f * Gam_A - (bm_TXT.Height - LPA[0].Y)) / 4), GraphicsUnit.Pixel);
+					g.DrawImage(bm_TXT, new Rectangle(0, LPA[0].Y, CadrDisp.Width, (f * Gam_A - (CadrDisp.Height - LPA[0].Y)) / 4), new Rectangle(0, LPA[0].Y, CadrDisp.Width, (f * Gam_A - (CadrDisp.Height - LPA[0].Y)) / 4), GraphicsUnit.Pixel);
 				}
 
 			}
@@ -717,7 +717,7 @@ namespace QP_V4
 				if (f > (CadrDisp.Width - LPA[0].X) / Gam_A)
 				{
 					g.DrawImage(b_tmp_A, new Rectangle(LPA[0].X + (f * Gam_A - (CadrDisp.Width - LPA[0].X)) / 4, 0, CadrDisp.Width - LPA[0].X, CadrDisp.Height), new Rectangle(f * Gam_A - (CadrDisp.Width - LPA[0].X), 0, CadrDisp.Width - LPA[0].X, CadrDisp.Height), GraphicsUnit.Pixel);
-					g.DrawImage(bm_TXT, new Rectangle(LPA[0].X, 0, (f * Gam_A - (bm_TXT.Width - LPA[0].X)) / 4, CadrDisp.Height), new Rectangle(LPA[0].X, 0, (f * Gam_A - (bm_TXT.Width - LPA[0].X)) / 4, CadrDisp.Height), GraphicsUnit.Pixel);
+					g.DrawImage(bm_TXT, new Rectangle(LPA[0].X, 0, (f * Gam_A - (CadrDisp.Width - LPA[0].X)) / 4, CadrDisp.Height), new Rectangle(LPA[0].X, 0, (f * Gam_A - (CadrDisp.Width - LPA[0].X)) / 4, CadrDisp.Height), GraphicsUnit.Pixel);
 				}
 
 			}

@@ -763,8 +763,8 @@ namespace QP_V4
 				{
 					g.DrawImage(b_tmp_C, new Rectangle(0, LPC[0].Y + (((f * Gam_C) - (CadrDisp.Height - LPC[0].Y)) / 4), CadrDisp.Width, (CadrDisp.Height - LPC[0].Y)),
 					  new Rectangle(0, (f * Gam_C) - (CadrDisp.Height - LPC[0].Y), CadrDisp.Width, (CadrDisp.Height - LPC[0].Y)), GraphicsUnit.Pixel);
-					g.DrawImage(bm_TXT, new Rectangle(0, LPC[0].Y, CadrDisp.Width, ((f * Gam_C) - (bm_TXT.Height - LPC[0].Y)) / 4),
-					  new Rectangle(0, LPC[0].Y, CadrDisp.Width, ((f * Gam_C) - (bm_TXT.Height - LPC[0].Y)) / 4), GraphicsUnit.Pixel);
+					g.DrawImage(bm_TXT, new Rectangle(0, LPC[0].Y, CadrDisp.Width, ((f * Gam_C) - (CadrDisp.Height - LPC[0].Y)) / 4),
+					  new Rectangle(0, LPC[0].Y, CadrDisp.Width, ((f * Gam_C) - (CadrDisp.Height - LPC[0].Y)) / 4), GraphicsUnit.Pixel);
 				}
 			}
 			//----------------------------------------
@@ -800,8 +800,8 @@ namespace QP_V4
 				{
 					g.DrawImage(b_tmp_C, new Rectangle(LPC[0].X + (((f * Gam_C) - (CadrDisp.Width - LPC[0].X)) / 4), 0, (CadrDisp.Width - LPC[0].X), CadrDisp.Height),
 					  new Rectangle((f * Gam_C) - (CadrDisp.Width - LPC[0].X), 0, (CadrDisp.Width - LPC[0].X), CadrDisp.Height), GraphicsUnit.Pixel);
-					g.DrawImage(bm_TXT, new Rectangle(LPC[0].X, 0, ((f * Gam_C) - (bm_TXT.Width - LPC[0].X)) / 4, CadrDisp.Height),
-					  new Rectangle(LPC[0].X, 0, ((f * Gam_C) - (bm_TXT.Width - LPC[0].X)) / 4, CadrDisp.Height), GraphicsUnit.Pixel);
+					g.DrawImage(bm_TXT, new Rectangle(LPC[0].X, 0, ((f * Gam_C) - (CadrDisp.Width - LPC[0].X)) / 4, CadrDisp.Height),
+					  new Rectangle(LPC[0].X, 0, ((f * Gam_C) - (CadrDisp.Width - LPC[0].X)) / 4, CadrDisp.Height), GraphicsUnit.Pixel);
 				}
 			}
 			//----------------------------------------

@@ -168,6 +168,9 @@ namespace QP_V4.Tests
         // A 34 below 64 wide and A 56 grow toward the whole frame.
         [InlineData(34, 0, 0, 32, 32, 32, 32, 15, 7, 16, "Red")]
         [InlineData(56, 0, 0, 64, 32, 64, 32, 11, 50, 16, "Blue")]
+        // A 77 and 73 reveal a picture wider or taller than the frame.
+        [InlineData(77, 0, 0, 128, 32, 64, 32, 25, 5, 16, "Red")]
+        [InlineData(73, 0, 0, 64, 64, 64, 32, 20, 10, 5, "Red")]
         public void EffectsFillTheFrame(int a, int b, int c, int pictureWidth, int pictureHeight, int width, int height, int frame, int x, int y, string colour)
         {
             string film = Path.Combine(Path.GetTempPath(), "qp_cadr_effect.qpf");
