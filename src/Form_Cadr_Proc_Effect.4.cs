@@ -262,6 +262,8 @@ namespace QP_V4
 			if (Code_EffA == 34)
 			{
 
+				// The last frame's canvas and its Graphics are released before they are replaced.
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -273,6 +275,7 @@ namespace QP_V4
 				float ss = CadrDisp.Width / 64f;
 
 				g.DrawImage(bit, new Rectangle(0, 0, (int)(f * Gam_A * ss), CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+				bit.Dispose();
 			}
 
 			if (Code_EffA == 35)
@@ -335,6 +338,7 @@ namespace QP_V4
 
 			if (Code_EffA == 43)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(bm_TXT.Width - f * Gam_A - 1, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -351,6 +355,7 @@ namespace QP_V4
 
 			if (Code_EffA == 44)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(CadrDisp.Width - f * Gam_A, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -365,6 +370,7 @@ namespace QP_V4
 
 			if (Code_EffA == 45)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, CadrDisp.Height - f * Gam_A, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -380,6 +386,7 @@ namespace QP_V4
 
 			if (Code_EffA == 46)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, bm_TXT.Height - f * Gam_A - 1, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -394,6 +401,7 @@ namespace QP_V4
 
 			if (Code_EffA == 47)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(bm_TXT.Width - f * Gam_A - 1, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -408,6 +416,7 @@ namespace QP_V4
 
 			if (Code_EffA == 48)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(CadrDisp.Width - f * Gam_A, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -422,6 +431,7 @@ namespace QP_V4
 
 			if (Code_EffA == 49)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, CadrDisp.Height - f * Gam_A, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -436,6 +446,7 @@ namespace QP_V4
 
 			if (Code_EffA == 50)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, bm_TXT.Height - f * Gam_A - 1, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -450,6 +461,7 @@ namespace QP_V4
 
 			if (Code_EffA == 51)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(bm_TXT.Width - f * Gam_A - 1, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -464,6 +476,7 @@ namespace QP_V4
 
 			if (Code_EffA == 52)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(CadrDisp.Width - f * Gam_A, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -475,6 +488,7 @@ namespace QP_V4
 
 			if (Code_EffA == 53)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, CadrDisp.Height - f * Gam_A, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -486,6 +500,7 @@ namespace QP_V4
 
 			if (Code_EffA == 54)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, bm_TXT.Height - f * Gam_A - 1, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -500,6 +515,7 @@ namespace QP_V4
 
 			if (Code_EffA == 55)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -510,6 +526,7 @@ namespace QP_V4
 
 			if (Code_EffA == 56)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				// The width is reduced by LPA.Length - p pixels and only reaches full width when p
@@ -522,6 +539,7 @@ namespace QP_V4
 
 			if (Code_EffA == 57)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				// The image is enlarged by LPA.Length - p in both directions and returns to 1:1 at
@@ -851,6 +869,8 @@ namespace QP_V4
 					int y = (int)((Math.Sin(x * 2 * Math.PI / CadrDisp.Width) + 1) * (CadrDisp.Height / 2 - 1) / 2);
 					g.DrawImage(bb, new Rectangle(x, y, 1, CadrDisp.Height), new Rectangle(x, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
 				}
+				gb.Dispose();
+				bb.Dispose();
 
 
 			}

@@ -61,6 +61,7 @@ namespace QP_V4
                 // = 5 and Gam_B = 2 that is 300.
                 g.DrawImage(koef_fon_1, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
                    CadrDisp.Height), GraphicsUnit.Pixel);
+                koef_fon_1.Dispose();
             }
             if (Code_EffB == 4)
             {
@@ -72,6 +73,7 @@ namespace QP_V4
                 Bitmap koef_fon_2 = F_RotateImageByAngle(b_tmp, 360 - LPB[(f * Gam_B)].Y);
                 g.DrawImage(koef_fon_2, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
                    CadrDisp.Height), GraphicsUnit.Pixel);
+                koef_fon_2.Dispose();
             }
             if (Code_EffB == 5)
             {
@@ -83,6 +85,7 @@ namespace QP_V4
                 Bitmap koef_fon_3 = F_RotateImageByAngle(b_tmp, 360 - f * Gam_B * 6);
                 g.DrawImage(koef_fon_3, new Rectangle(0, 0, CadrDisp.Width + LPB[(f * Gam_B)].Y, CadrDisp.Height + LPB[(f * Gam_B)].Y), new Rectangle(0, 0, CadrDisp.Width,
                    CadrDisp.Height), GraphicsUnit.Pixel);
+                koef_fon_3.Dispose();
             }
             //******************************************************************************
             if (Code_EffB == 6 | Code_EffB == 7)  /**** Формирование горизонтальной строки b ****/
@@ -313,6 +316,7 @@ namespace QP_V4
                 Bitmap koef_fon_2 = F_RotateImageByAngle(b_tmp, 360 - LPB[f * Gam_B].Y);
                 g.DrawImage(koef_fon_2, new Rectangle(-LPB[f * Gam_B].Y, 0, CadrDisp.Width + (LPB[f * Gam_B].Y * 2), CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
                    CadrDisp.Height), GraphicsUnit.Pixel);
+                koef_fon_2.Dispose();
             }
             if (Code_EffB == 31)
             {
@@ -324,6 +328,7 @@ namespace QP_V4
                 Bitmap koef_fon_2 = F_RotateImageByAngle(b_tmp, 360 - LPB[f * Gam_B].Y);
                 g.DrawImage(koef_fon_2, new Rectangle(0, -LPB[f * Gam_B].Y, CadrDisp.Width, CadrDisp.Height+ (LPB[f * Gam_B].Y * 2)), new Rectangle(0, 0, CadrDisp.Width,
                    CadrDisp.Height), GraphicsUnit.Pixel);
+                koef_fon_2.Dispose();
             }
             if (Code_EffB == 32)
             {

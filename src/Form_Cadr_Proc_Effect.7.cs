@@ -53,6 +53,8 @@ namespace QP_V4
                 // The picture is first slid into a frame-sized staging canvas so the warp below
                 // works on the already positioned image, carrying its offscreen parts in and out
                 // with it.
+                // The last frame's canvas and its Graphics are released before they are replaced.
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -68,6 +70,7 @@ namespace QP_V4
             // 7) RightCircleRP
             if (Code_EffD == 7)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -80,6 +83,7 @@ namespace QP_V4
             // 8) BottomCircleUP
             if (Code_EffD == 8)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -94,6 +98,7 @@ namespace QP_V4
             // 9) BottomCircleDP
             if (Code_EffD == 9)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -107,6 +112,7 @@ namespace QP_V4
             // 10) RightCircleLP
             if (Code_EffD == 10)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -119,6 +125,7 @@ namespace QP_V4
             // 11) RightCircleRP
             if (Code_EffD == 11)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -131,6 +138,7 @@ namespace QP_V4
             // 12) BottomCircleUP
             if (Code_EffD == 12)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -143,6 +151,7 @@ namespace QP_V4
             // 13) BottomCircleDP
             if (Code_EffD == 13)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -156,6 +165,7 @@ namespace QP_V4
             // 14) RightCircleLP
             if (Code_EffD == 14)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -171,6 +181,7 @@ namespace QP_V4
             // 15) RightCircleRP
             if (Code_EffD == 15)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -183,6 +194,7 @@ namespace QP_V4
             // 16) BottomCircleUP
             if (Code_EffD == 16)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -197,6 +209,7 @@ namespace QP_V4
             // 17) BottomCircleDP
             if (Code_EffD == 17)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -210,6 +223,7 @@ namespace QP_V4
             //18) RightCircleLP_Dw, 19) RightCircleRP_Dw
             if (Code_EffD == 18 || Code_EffD == 19)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 18)
@@ -230,6 +244,7 @@ namespace QP_V4
             //20) BottomCircleUP_Dw, 21 BottomCircleDP_Dw
             if (Code_EffD == 20 || Code_EffD == 21)
             {                
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 20) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -247,6 +262,7 @@ namespace QP_V4
             //22) RightCircleLP_Rv, 23) RightCircleRP_Rv
             if (Code_EffD == 22 || Code_EffD == 23)
             {                
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 22) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -260,6 +276,7 @@ namespace QP_V4
             //24) BottomCircleUP_Rv, 25) BottomCircleDP_Rv
             if (Code_EffD == 24 || Code_EffD == 25)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 24) g_tmp.DrawImage(bm_TXT, new Rectangle(f * Gam_D - bm_TXT.Width, OffsetLoc.X, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -273,6 +290,7 @@ namespace QP_V4
             //26) RightCircleLP_Lp, 27) RightCircleRP_Lp
             if (Code_EffD == 26 || Code_EffD == 27)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 26) g_tmp.DrawImage(bm_TXT, new Rectangle(f * Gam_D - bm_TXT.Width, OffsetLoc.X, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -293,6 +311,7 @@ namespace QP_V4
             //28) BottomCircleUP_Lp, 29)BottomCircleDP_Lp
             if (Code_EffD == 28 || Code_EffD == 29)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 28) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -309,6 +328,7 @@ namespace QP_V4
             //30) RightCircleLP_Up, 31) RightCircleRP_Up
             if (Code_EffD == 30 || Code_EffD == 31)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 30) g_tmp.DrawImage(bm_TXT, new Rectangle(f * Gam_D - bm_TXT.Width, OffsetLoc.X, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -320,6 +340,7 @@ namespace QP_V4
             //32) BottomCircleUP_Up, 33)BottomCircleDP_Up
             if (Code_EffD == 32 || Code_EffD == 33)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 32) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -332,6 +353,7 @@ namespace QP_V4
             //34) RightCircleLP_Dw, 35) RightCircleRP_Dw
             if (Code_EffD == 34 || Code_EffD == 35)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 34) g_tmp.DrawImage(bm_TXT, new Rectangle(f * Gam_D - bm_TXT.Width, OffsetLoc.X, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -346,6 +368,7 @@ namespace QP_V4
             //36) BottomCircleUP_Dw, 37)BottomCircleDP_Dw
             if (Code_EffD == 36 || Code_EffD == 37)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 36) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -387,6 +410,7 @@ namespace QP_V4
             //46) RightCircleLP_Tutrn, 47) RightCircleRP_Tutrn
             if (Code_EffD == 46 || Code_EffD == 47)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 46)
@@ -402,6 +426,7 @@ namespace QP_V4
             //48) BottomCircleUP_Turn, 49)BottomCircleDP_Turn
             if (Code_EffD == 48 || Code_EffD == 49)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 48) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -418,6 +443,7 @@ namespace QP_V4
             if (Code_EffD == 50 || Code_EffD == 51)
             {
                 // This slide uses OffsetLoc.Y as its vertical position.
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 50) g_tmp.DrawImage(bm_TXT, new Rectangle(f * Gam_D - bm_TXT.Width, OffsetLoc.Y, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -430,6 +456,7 @@ namespace QP_V4
             //52)BottomCircleUP_Resize, 53)BottomCircleDP_Resize
             if (Code_EffD == 52 || Code_EffD == 53)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 52) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
@@ -461,6 +488,7 @@ namespace QP_V4
             //55)Dissolve_Lz
             if (Code_EffD == 55)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -477,6 +505,7 @@ namespace QP_V4
             //56)Dissolve_Rz
             if (Code_EffD == 56)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -489,6 +518,7 @@ namespace QP_V4
             //57)Dissolve_Uz
             if (Code_EffD == 57)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -501,6 +531,7 @@ namespace QP_V4
             //58)Dissolve_Dz
             if (Code_EffD == 58)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(
@@ -514,6 +545,7 @@ namespace QP_V4
             //59)RightSCurv, 60)LeftSCurv
             if (Code_EffD == 59 || Code_EffD == 60)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 // Effect 59 enters from the right and 60 from the left.
@@ -562,6 +594,7 @@ namespace QP_V4
             //65)RightCircleLP_Curve_2, 66) RightCircleRP_Curve_2
             if (Code_EffD == 65 || Code_EffD == 66)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 // Moves Gam_D + 1 pixels per frame, one more than the other effects, so Gam_D 10
@@ -582,6 +615,7 @@ namespace QP_V4
             //67)RightCircleLP_Curve_3, 68) RightCircleRP_Curve_3
             if (Code_EffD == 67 || Code_EffD == 68)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 67)
@@ -597,6 +631,7 @@ namespace QP_V4
             //69)RightCircleLP_Curve_4, 70) RightCircleRP_Curve_4
             if (Code_EffD == 69 || Code_EffD == 70)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 69)
@@ -616,6 +651,7 @@ namespace QP_V4
                 // π / 2 = 1005 after truncation. The picture lies on this longer strip and is then
                 // sampled back onto the frame's columns.
                 int width = (int)(CadrDisp.Width * Math.PI / 2);
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 // result is the intermediate frame for the first pass. Nothing reaches bm until
@@ -637,6 +673,8 @@ namespace QP_V4
                 // needs CadrDisp.Width entries.
                 for (int i = 0; i < CadrDisp.Width; i++)
                     gr.DrawImage(result, new Rectangle(i, -LPB[i].Y, 1, CadrDisp.Height + LPB[i].Y * 2), new Rectangle(i, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
+                Gr.Dispose();
+                result.Dispose();
             }
 
             //73)RightCircleLP_Curve_1, 74) RightCircleRP_Curve_1
@@ -645,6 +683,7 @@ namespace QP_V4
                 // Same as 71 and 72 turned sideways: the strip is CadrDisp.Height × π / 2 tall,
                 // and the picture slides vertically with OffsetLoc.Y as its x position.
                 int height = (int)(CadrDisp.Height * Math.PI / 2);
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 Bitmap result = new Bitmap(CadrDisp.Width, CadrDisp.Height);
@@ -663,6 +702,8 @@ namespace QP_V4
                 // CadrDisp.Height entries.
                 for (int i = 0; i < CadrDisp.Height; i++)
                     gr.DrawImage(result, new Rectangle(-LPB[i].Y, i, CadrDisp.Width + LPB[i].Y * 2, 1), new Rectangle(0, i, CadrDisp.Width, 1), GraphicsUnit.Pixel);
+                Gr.Dispose();
+                result.Dispose();
             }
             // Drawing on bm has to be finished before bm is returned or handed to bmp_3D.
             gr.Dispose();
