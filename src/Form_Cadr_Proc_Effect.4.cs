@@ -765,7 +765,7 @@ namespace QP_V4
 					// white line from the reveal edge to the far side.
 					if (clref.B > 15 || clref.R > 15 || clref.G > 15)
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(ff, y), new Point(CadrDisp.Width, y));
+						g.DrawLine(Pens.White, new Point(ff, y), new Point(CadrDisp.Width, y));
 					}
 
 				}
@@ -787,7 +787,7 @@ namespace QP_V4
 					clref = bm_TXT.GetPixel(CadrDisp.Width - ff - 1, y);
 					if (clref.B > 15 || clref.R > 15 || clref.G > 15)
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(CadrDisp.Width - ff - 1, y), new Point(0, y));
+						g.DrawLine(Pens.White, new Point(CadrDisp.Width - ff - 1, y), new Point(0, y));
 					}
 
 				}
@@ -809,7 +809,7 @@ namespace QP_V4
 					clref = bm_TXT.GetPixel(x, ff);
 					if (clref.B > 15 || clref.R > 15 || clref.G > 15)
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(x, ff), new Point(x, CadrDisp.Height));
+						g.DrawLine(Pens.White, new Point(x, ff), new Point(x, CadrDisp.Height));
 					}
 
 				}
@@ -831,7 +831,7 @@ namespace QP_V4
 					clref = bm_TXT.GetPixel(x, CadrDisp.Height - ff - 1);
 					if (clref.B > 15 || clref.R > 15 || clref.G > 15)
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(x, CadrDisp.Height - ff - 1), new Point(x, 0));
+						g.DrawLine(Pens.White, new Point(x, CadrDisp.Height - ff - 1), new Point(x, 0));
 					}
 
 				}

@@ -51,6 +51,8 @@ namespace QP_V4
                 // b_tmp is a field. Effects 3–5, 24, 29–31 and 500 overwrite it, and the blink
                 // effects 32–39 draw whatever it last held. Switching effects therefore changes
                 // what a later blink shows.
+                // The last frame's canvas and its Graphics are released before they are replaced.
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
@@ -65,6 +67,7 @@ namespace QP_V4
             }
             if (Code_EffB == 4)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
@@ -77,6 +80,7 @@ namespace QP_V4
             }
             if (Code_EffB == 5)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
@@ -308,6 +312,7 @@ namespace QP_V4
             //*****************************************************************************************************
             if (Code_EffB == 30)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
@@ -320,6 +325,7 @@ namespace QP_V4
             }
             if (Code_EffB == 31)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
@@ -453,6 +459,7 @@ namespace QP_V4
             //***********************************************************************
             if (Code_EffB == 500)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,

@@ -290,6 +290,8 @@ namespace QP_V4
 			{ //' наезд поворотом налево
 				// b_tmp_C and g_tmp_C are fields. Effects 34 and 43–57 replace them on every call.
 				// Effects 70–78 only read b_tmp_C, so they draw whatever bitmap was stored last.
+				// The last step's canvas and its Graphics are released before they are replaced.
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C);
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
@@ -302,6 +304,7 @@ namespace QP_V4
 				var tmp_5tmp = CadrDisp.Width / 64f;
 				g.DrawImage(tmp_5, new Rectangle(0, 0, CadrDisp.Width - (int)(f * Gam_C * tmp_5tmp), CadrDisp.Height),
 				   new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+				tmp_5.Dispose();
 			}
 			//----------------------------------------
 
@@ -374,6 +377,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 43)
 			{ //' движ пара X точек - стенка длиной 100% справа
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				// The content is first shifted into b_tmp_C, and then each column gets its own
@@ -390,6 +394,7 @@ namespace QP_V4
 
 			if (Code_EffC == 44)
 			{ //' движ пара X точек - стенка длиной 100% слева
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(-(f * Gam_C), 0, CadrDisp.Width, CadrDisp.Height),
@@ -403,6 +408,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 45)
 			{ //' движ пара Y точек - стенка длиной 100% сверху
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(0, -(f * Gam_C), CadrDisp.Width, CadrDisp.Height),
@@ -419,6 +425,7 @@ namespace QP_V4
 
 			if (Code_EffC == 46)
 			{ //' движ пара Y точек - стенка длиной 100% снизу
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(0, f * Gam_C, CadrDisp.Width, CadrDisp.Height),
@@ -432,6 +439,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 47)
 			{ //' сужение стенкой вертикальной справо
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(f * Gam_C, 0, CadrDisp.Width, CadrDisp.Height),
@@ -445,6 +453,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 48)
 			{ //' сужение стенкой вертикальной слева
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(-(f * Gam_C), 0, CadrDisp.Width, CadrDisp.Height),
@@ -458,6 +467,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 49)
 			{ //' сужение стенкой горизонтальной снизу
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(0, -(f * Gam_C), CadrDisp.Width, CadrDisp.Height),
@@ -471,6 +481,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 50)
 			{ //' сужение стенкой горизонтальной сверху
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(0, f * Gam_C, CadrDisp.Width, CadrDisp.Height),
@@ -484,6 +495,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 51)
 			{ //' сужение кадра до линии справо
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(f * Gam_C, 0, CadrDisp.Width, CadrDisp.Height),
@@ -500,6 +512,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 52)
 			{ //' сужение кадра до линии слева
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(-(f * Gam_C), 0, CadrDisp.Width, CadrDisp.Height),
@@ -513,6 +526,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 53)
 			{ //' сужение кадра до линии снизу
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(0, -(f * Gam_C), CadrDisp.Width, CadrDisp.Height),
@@ -529,6 +543,7 @@ namespace QP_V4
 			if (Code_EffC == 54)
 			{
 				//' сужение кадра до линии сверху
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(0, f * Gam_C, CadrDisp.Width, CadrDisp.Height),
@@ -542,6 +557,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 55)
 			{ //' наезд на центр с лв верхнего угла
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				g_tmp_C.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
@@ -555,6 +571,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 56)
 			{ //' наезд на центр с лв стороны
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				// The content is first squeezed narrower by f * Gam_C, then placed at the centre
@@ -567,6 +584,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 57)
 			{ //' наезд на центр с центра
+				g_tmp_C?.Dispose(); b_tmp_C.Dispose();
 				b_tmp_C = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_C = Graphics.FromImage(b_tmp_C); //Создаю делегат графики
 				// The content is enlarged by f * Gam_C on both axes and anchored top-left. Only
@@ -835,7 +853,7 @@ namespace QP_V4
 					// produce no white line.
 					if ((TTT.B > 15 || TTT.R > 15 || TTT.G > 15))
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(yy, y), new Point(CadrDisp.Width, y));
+						g.DrawLine(Pens.White, new Point(yy, y), new Point(CadrDisp.Width, y));
 
 					} //'Отпечатываем точки, если условия выполнены
 				}
@@ -862,7 +880,7 @@ namespace QP_V4
 					TTT = bm_TXT.GetPixel(CadrDisp.Width - yy - 1, y);
 					if ((TTT.B > 15 || TTT.R > 15 || TTT.G > 15))
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(CadrDisp.Width - yy - 1, y), new Point(0, y));
+						g.DrawLine(Pens.White, new Point(CadrDisp.Width - yy - 1, y), new Point(0, y));
 
 					} //'Отпечатываем точки, если условия выполнены
 				}
@@ -888,7 +906,7 @@ namespace QP_V4
 					TTT = bm_TXT.GetPixel(x, yy);
 					if ((TTT.B > 15 || TTT.R > 15 || TTT.G > 15))
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(x, yy), new Point(x, CadrDisp.Height));
+						g.DrawLine(Pens.White, new Point(x, yy), new Point(x, CadrDisp.Height));
 					} //'Отпечатываем точки, если условия выполнены
 				}
 			}
@@ -914,7 +932,7 @@ namespace QP_V4
 					// - 1, and lines are drawn from there up to the top.
 					TTT = bm_TXT.GetPixel(x, (CadrDisp.Height - yy) - 1);
 					if ((TTT.B > 15 || TTT.R > 15 || TTT.G > 15))
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(x, CadrDisp.Height - yy - 1), new Point(x, 0));
+						g.DrawLine(Pens.White, new Point(x, CadrDisp.Height - yy - 1), new Point(x, 0));
 					//'Отпечатываем точки, если условия выполнены
 				}
 			}
@@ -955,6 +973,8 @@ namespace QP_V4
 					var y = (int)((Math.Sin((double)(x * 2) * Math.PI / (double)CadrDisp.Width) + 1.0) * (CadrDisp.Height / 2 - 1) / 2.0);
 					g.DrawImage(tmp000, new Rectangle(x, y, 1, CadrDisp.Height), new Rectangle(x, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
 				}
+				g000.Dispose();
+				tmp000.Dispose();
 			}
 			//----------------------------------------
 			g.Dispose();

@@ -465,11 +465,12 @@ namespace QP_V4 //рисует все эффекты
         {
             Bitmap bm = new Bitmap(L, L);
             Graphics gr = Graphics.FromImage(bm);
+            Pen pen = new Pen(Color.White);
             // The curve is drawn in white on a blank bitmap and read back as the topmost lit pixel
             // in each column. Columns with no lit pixel keep Y = 0. With both inner control points
             // at Arch_height, the curve peaks at three quarters of it, so Arch_height 40 peaks at
             // row 30.
-            gr.DrawBezier(new Pen(Color.White), new Point(0, 0), new Point(L / 4, Arch_height), new Point(L / 4 * 3, Arch_height), new Point(L, 0));
+            gr.DrawBezier(pen, new Point(0, 0), new Point(L / 4, Arch_height), new Point(L / 4 * 3, Arch_height), new Point(L, 0));
             Point[] LN = new Point[L];
             for (int i = 0; i < L; i++)
             {
@@ -481,6 +482,9 @@ namespace QP_V4 //рисует все эффекты
                         break;
                     }
             }
+            pen.Dispose();
+            gr.Dispose();
+            bm.Dispose();
             return LN;
         }
 
@@ -491,12 +495,13 @@ namespace QP_V4 //рисует все эффекты
             {
                 Bitmap bm = new Bitmap(L, L);
                 Graphics gr = Graphics.FromImage(bm);
+                Pen pen = new Pen(Color.White);
                 // Arch heights rise then fall, one row of F per arch. Number_Arch = 6 gives 0, 1,
                 // 2, 3, 2, 1.
                 if (Ar < Number_Arch / 2)
-                    gr.DrawBezier(new Pen(Color.White), new Point(0, 0), new Point(L / 4, Ar), new Point(L / 4 * 3, Ar), new Point(L, 0));
+                    gr.DrawBezier(pen, new Point(0, 0), new Point(L / 4, Ar), new Point(L / 4 * 3, Ar), new Point(L, 0));
                 else
-                    gr.DrawBezier(new Pen(Color.White), new Point(0, 0), new Point(L / 4, Number_Arch - Ar), new Point(L / 4 * 3, Number_Arch - Ar), new Point(L, 0));
+                    gr.DrawBezier(pen, new Point(0, 0), new Point(L / 4, Number_Arch - Ar), new Point(L / 4 * 3, Number_Arch - Ar), new Point(L, 0));
                 for (int i = 0; i < L; i++)
                 {
                     F[Ar, i].X = i;
@@ -507,6 +512,9 @@ namespace QP_V4 //рисует все эффекты
                             break;
                         }
                 }
+                pen.Dispose();
+                gr.Dispose();
+                bm.Dispose();
             }
             return F;
         }
@@ -524,6 +532,7 @@ namespace QP_V4 //рисует все эффекты
             graphics.RotateTransform(angle);
             graphics.TranslateTransform(-(float)oldBitmap.Width / 2, -(float)oldBitmap.Height / 2);
             graphics.DrawImage(oldBitmap, new Point(0, 0));
+            graphics.Dispose();
 
             return newBitmap;
         }
@@ -565,6 +574,7 @@ namespace QP_V4 //рисует все эффекты
                 new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
             graphicsShadow.Dispose();
             graphicsResult.Dispose();
+            bmpTmpShadow.Dispose();
 
             return bmpResult;
         }
