@@ -132,7 +132,7 @@ namespace QP_V4
 			if (Code_EffA == 15)
 			{
 				// x steps through rows here, on a 16-px stride, for horizontal blinds.
-				for (int x = 0; x < CadrDisp.Width; x += 16)
+				for (int x = 0; x < CadrDisp.Height; x += 16)
 				{
 					g.DrawImage(bm_TXT, new Rectangle(0, x, CadrDisp.Width, f * Gam_A + 1), new Rectangle(0, x, CadrDisp.Width, f * Gam_A + 1), GraphicsUnit.Pixel);
 				}

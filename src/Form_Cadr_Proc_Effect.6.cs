@@ -147,7 +147,7 @@ namespace QP_V4
 			//----------------------------------------
 			if (Code_EffC == 15)
 			{ //' струйки
-				for (var y = 0; y < CadrDisp.Width; y += 16)
+				for (var y = 0; y < CadrDisp.Height; y += 16)
 				{
 					// The strips repeat every 16 px with 15 px of content.
 					g.DrawImage(bm_TXT, new Rectangle(0, y, CadrDisp.Width, 15 - f * Gam_C),
