@@ -100,7 +100,7 @@ namespace QP_V4
                     OffsetLoc.X = (CadrDisp.Height - bm_TXT.Height) / 2;
                 }
                 numD = (bm_TXT.Width + CadrDisp.Width) / Gam_D;
-                LPD = F_line(CadrDisp.Width / 2, CadrDisp.Height / 4);
+                LPD = F_line((CadrDisp.Width + 1) / 2, CadrDisp.Height / 4);
             }
             if ((Code_EffD == 20) || (Code_EffD == 21))
             {
@@ -109,7 +109,7 @@ namespace QP_V4
                     OffsetLoc.X = (CadrDisp.Width - bm_TXT.Width) / 2;
                 }
                 numD = (bm_TXT.Height + CadrDisp.Height) / Gam_D;
-                LPD = F_line(CadrDisp.Height / 2, CadrDisp.Height / 4);
+                LPD = F_line((CadrDisp.Height + 1) / 2, CadrDisp.Height / 4);
             }
             if ((Code_EffD == 22) || (Code_EffD == 23))
             {
@@ -118,7 +118,7 @@ namespace QP_V4
                     OffsetLoc.X = (CadrDisp.Width - bm_TXT.Width) / 2;
                 }
                 numD = (bm_TXT.Height + CadrDisp.Height) / Gam_D;
-                LPD = F_line(CadrDisp.Width / 2, CadrDisp.Height / 4);
+                LPD = F_line((CadrDisp.Width + 1) / 2, CadrDisp.Height / 4);
             }
             if ((Code_EffD == 24) || (Code_EffD == 25))
             {
@@ -127,7 +127,7 @@ namespace QP_V4
                     OffsetLoc.X = (CadrDisp.Height - bm_TXT.Height) / 2;
                 }
                 numD = (bm_TXT.Width + CadrDisp.Width) / Gam_D;
-                LPD = F_line(CadrDisp.Height / 2, CadrDisp.Height / 4);
+                LPD = F_line((CadrDisp.Height + 1) / 2, CadrDisp.Height / 4);
             }
             if ((Code_EffD == 26) || (Code_EffD == 27))
             {
@@ -136,7 +136,7 @@ namespace QP_V4
                     OffsetLoc.X = (CadrDisp.Height - bm_TXT.Height) / 2;
                 }
                 numD = (bm_TXT.Width + CadrDisp.Width) / Gam_D;
-                LPD = F_line(CadrDisp.Width / 2, CadrDisp.Height / 4);
+                LPD = F_line((CadrDisp.Width + 1) / 2, CadrDisp.Height / 4);
             }
             if ((Code_EffD == 28) || (Code_EffD == 29))
             {
@@ -145,7 +145,7 @@ namespace QP_V4
                     OffsetLoc.X = (CadrDisp.Width - bm_TXT.Width) / 2;
                 }
                 numD = (bm_TXT.Height + CadrDisp.Height) / Gam_D;
-                LPD = F_line(CadrDisp.Height / 2, CadrDisp.Height / 4);
+                LPD = F_line((CadrDisp.Height + 1) / 2, CadrDisp.Height / 4);
             }
             if ((Code_EffD == 30) || (Code_EffD == 31))
             {

@@ -231,9 +231,9 @@ namespace QP_V4
                 if (Code_EffD == 19)
                     g_tmp.DrawImage(bm_TXT, new Rectangle(CadrDisp.Width - f * Gam_D, OffsetLoc.X, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
 
-                // The left half reads LPD from the start and the right half mirrors it. Only the
-                // first CadrDisp.Width / 2 entries are used, and the shape is symmetric about the
-                // middle.
+                // The left half reads LPD from the start and the right half mirrors it. LPD has
+                // (CadrDisp.Width + 1) / 2 entries, so the middle column of an odd width has one
+                // too, and the shape is symmetric about the middle.
                 for (int i = 0; i < CadrDisp.Width / 2; i++)
                     gr.DrawImage(b_tmp, new Rectangle(i, LPD[i].Y, 1, CadrDisp.Height - LPD[i].Y * 2), new Rectangle(i, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
                 // Column i takes the offset of column CadrDisp.Width - i - 1. At width 640, column
@@ -249,8 +249,7 @@ namespace QP_V4
                 g_tmp = Graphics.FromImage(b_tmp);
                 if (Code_EffD == 20) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
                 if (Code_EffD == 21) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, CadrDisp.Height - f * Gam_D, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
-                // Row form of the mirrored squeeze; only the first CadrDisp.Height / 2 entries of
-                // LPD are read.
+                // Row form of the mirrored squeeze; LPD has (CadrDisp.Height + 1) / 2 entries.
                 for (int i = 0; i < CadrDisp.Height / 2; i++)
                     gr.DrawImage(b_tmp, new Rectangle(LPD[i].Y, i, CadrDisp.Width - LPD[i].Y * 2, 1), new Rectangle(0, i, CadrDisp.Width, 1), GraphicsUnit.Pixel);
                 // Row i takes the offset of row CadrDisp.Height - i - 1, so the top and bottom
@@ -297,16 +296,15 @@ namespace QP_V4
                 if (Code_EffD == 27) g_tmp.DrawImage(bm_TXT, new Rectangle(CadrDisp.Width - f * Gam_D, OffsetLoc.X, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
 
                 // Reversed mirror: the left half reads LPD backwards, so the outer edges get the
-                // last entry and the middle gets LPD[0], the opposite of effects 18 to 21. Both
-                // loops stay in range only when LPD.Length equals CadrDisp.Width / 2. This loop
-                // needs at least that many entries, and the next one needs i - LPD.Length to be 0
-                // or more from the middle column on.
+                // last entry and the middle gets LPD[0], the opposite of effects 18 to 21. LPD has
+                // (CadrDisp.Width + 1) / 2 entries: this loop reads the last CadrDisp.Width / 2 of
+                // them, and the next one reads all of them from the middle column on.
                 for (int i = 0; i < CadrDisp.Width / 2; i++)
                     gr.DrawImage(b_tmp, new Rectangle(i, LPD[LPD.Length - 1 - i].Y, 1, CadrDisp.Height - LPD[LPD.Length - 1 - i].Y * 2), new Rectangle(i, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
                 // With LPD.Length = 320 on a 640-wide frame, column 320 reads LPD[0] and column
                 // 639 reads LPD[319], matching the left half mirrored.
                 for (int i = CadrDisp.Width / 2; i < CadrDisp.Width; i++)
-                    gr.DrawImage(b_tmp, new Rectangle(i, LPD[i - LPD.Length].Y, 1, CadrDisp.Height - LPD[i - LPD.Length].Y * 2), new Rectangle(i, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
+                    gr.DrawImage(b_tmp, new Rectangle(i, LPD[i - CadrDisp.Width / 2].Y, 1, CadrDisp.Height - LPD[i - CadrDisp.Width / 2].Y * 2), new Rectangle(i, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
             }
             //28) BottomCircleUP_Lp, 29)BottomCircleDP_Lp
             if (Code_EffD == 28 || Code_EffD == 29)
@@ -317,12 +315,11 @@ namespace QP_V4
                 if (Code_EffD == 28) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
                 if (Code_EffD == 29) g_tmp.DrawImage(bm_TXT, new Rectangle(OffsetLoc.X, CadrDisp.Height - f * Gam_D, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
 
-                // Row form; here LPD.Length must equal CadrDisp.Height / 2 for both loops to stay
-                // in range.
+                // Row form; LPD has (CadrDisp.Height + 1) / 2 entries, read the same way.
                 for (int i = 0; i < CadrDisp.Height / 2; i++)
                     gr.DrawImage(b_tmp, new Rectangle(LPD[LPD.Length - 1 - i].Y, i, CadrDisp.Width - LPD[LPD.Length - 1 - i].Y * 2, 1), new Rectangle(0, i, CadrDisp.Width, 1), GraphicsUnit.Pixel);
                 for (int i = CadrDisp.Height / 2; i < CadrDisp.Height; i++)
-                    gr.DrawImage(b_tmp, new Rectangle(LPD[i - LPD.Length].Y, i, CadrDisp.Width - LPD[i - LPD.Length].Y * 2, 1), new Rectangle(0, i, CadrDisp.Width, 1), GraphicsUnit.Pixel);
+                    gr.DrawImage(b_tmp, new Rectangle(LPD[i - CadrDisp.Height / 2].Y, i, CadrDisp.Width - LPD[i - CadrDisp.Height / 2].Y * 2, 1), new Rectangle(0, i, CadrDisp.Width, 1), GraphicsUnit.Pixel);
             }
 
             //30) RightCircleLP_Up, 31) RightCircleRP_Up

@@ -191,5 +191,24 @@ namespace QP_V4.Tests
             }
             Assert.Equal(Color.FromName(colour).ToArgb(), Frame(film, frame).GetPixel(x, y).ToArgb());
         }
+
+        [Theory]
+        // The mirrored path effects D 18, 26 and 28 on an odd width or height.
+        [InlineData(18, 63, 32, 63)]
+        [InlineData(26, 63, 32, 63)]
+        [InlineData(28, 64, 33, 33)]
+        public void PathEffectsTakeOddSizes(int code, int width, int height, int frames)
+        {
+            string film = Path.Combine(Path.GetTempPath(), "qp_cadr_odd" + code + ".qpf");
+            using (Form_Cadr_Proc_Effect proc = new Form_Cadr_Proc_Effect
+            {
+                bm_TXT = new Bitmap(width, height), CadrDisp = new Rectangle(0, 0, width, height), dir_Save = film, Format = ImageFormat.Png,
+                Mode_Effect = 1, Code_EffD = code, Gam_D = 2
+            })
+            {
+                proc.Effect_1Step();
+            }
+            Assert.Equal(new[] { width, height, frames }, Form1.QPFilm_Info(film));
+        }
     }
 }
