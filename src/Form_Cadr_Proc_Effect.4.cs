@@ -132,7 +132,7 @@ namespace QP_V4
 			if (Code_EffA == 15)
 			{
 				// x steps through rows here, on a 16-px stride, for horizontal blinds.
-				for (int x = 0; x < CadrDisp.Width; x += 16)
+				for (int x = 0; x < CadrDisp.Height; x += 16)
 				{
 					g.DrawImage(bm_TXT, new Rectangle(0, x, CadrDisp.Width, f * Gam_A + 1), new Rectangle(0, x, CadrDisp.Width, f * Gam_A + 1), GraphicsUnit.Pixel);
 				}
@@ -262,17 +262,20 @@ namespace QP_V4
 			if (Code_EffA == 34)
 			{
 
+				// The last frame's canvas and its Graphics are released before they are replaced.
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 				// The angle falls by 5 degrees per unit and reaches 0 at p = 64.
 				Bitmap bit = F_RotateImageByAngle(b_tmp_A, 320 - f * Gam_A * 5);
 
-				// The division is integer before the float conversion. W = 100 gives 1, not 1.5,
-				// and a W below 64 gives 0, so nothing is drawn.
-				float ss = CadrDisp.Width / 64;
+				// The width grows by W / 64 per unit, so the image is full width at p = 64. W = 100
+				// gives 1.5.
+				float ss = CadrDisp.Width / 64f;
 
 				g.DrawImage(bit, new Rectangle(0, 0, (int)(f * Gam_A * ss), CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+				bit.Dispose();
 			}
 
 			if (Code_EffA == 35)
@@ -335,6 +338,7 @@ namespace QP_V4
 
 			if (Code_EffA == 43)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(bm_TXT.Width - f * Gam_A - 1, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -351,6 +355,7 @@ namespace QP_V4
 
 			if (Code_EffA == 44)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(CadrDisp.Width - f * Gam_A, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -365,6 +370,7 @@ namespace QP_V4
 
 			if (Code_EffA == 45)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, CadrDisp.Height - f * Gam_A, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -380,6 +386,7 @@ namespace QP_V4
 
 			if (Code_EffA == 46)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, bm_TXT.Height - f * Gam_A - 1, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -394,6 +401,7 @@ namespace QP_V4
 
 			if (Code_EffA == 47)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(bm_TXT.Width - f * Gam_A - 1, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -408,6 +416,7 @@ namespace QP_V4
 
 			if (Code_EffA == 48)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(CadrDisp.Width - f * Gam_A, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -422,6 +431,7 @@ namespace QP_V4
 
 			if (Code_EffA == 49)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, CadrDisp.Height - f * Gam_A, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -436,6 +446,7 @@ namespace QP_V4
 
 			if (Code_EffA == 50)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, bm_TXT.Height - f * Gam_A - 1, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -450,6 +461,7 @@ namespace QP_V4
 
 			if (Code_EffA == 51)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(bm_TXT.Width - f * Gam_A - 1, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -464,6 +476,7 @@ namespace QP_V4
 
 			if (Code_EffA == 52)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(CadrDisp.Width - f * Gam_A, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -475,6 +488,7 @@ namespace QP_V4
 
 			if (Code_EffA == 53)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, CadrDisp.Height - f * Gam_A, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -486,6 +500,7 @@ namespace QP_V4
 
 			if (Code_EffA == 54)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, bm_TXT.Height - f * Gam_A - 1, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -500,6 +515,7 @@ namespace QP_V4
 
 			if (Code_EffA == 55)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
@@ -510,11 +526,12 @@ namespace QP_V4
 
 			if (Code_EffA == 56)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
-				// The width is reduced by LPA.Length - f pixels and only reaches full width when f
+				// The width is reduced by LPA.Length - p pixels and only reaches full width when p
 				// equals LPA.Length.
-				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width - (LPA.Length - f), CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+				g_tmp_A.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width - (LPA.Length - f * Gam_A), CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 
 				g.DrawImage(b_tmp_A, new Rectangle(CadrDisp.Width / 2 - LPA[f * Gam_A].X, CadrDisp.Height / 2 - LPA[f * Gam_A].Y, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 
@@ -522,6 +539,7 @@ namespace QP_V4
 
 			if (Code_EffA == 57)
 			{
+				g_tmp_A?.Dispose(); b_tmp_A.Dispose();
 				b_tmp_A = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g_tmp_A = Graphics.FromImage(b_tmp_A);
 				// The image is enlarged by LPA.Length - p in both directions and returns to 1:1 at
@@ -687,7 +705,7 @@ namespace QP_V4
 				if (f > (CadrDisp.Height - LPA[0].Y) / Gam_A)
 				{
 					g.DrawImage(b_tmp_A, new Rectangle(0, LPA[0].Y + (f * Gam_A - (CadrDisp.Height - LPA[0].Y)) / 4, CadrDisp.Width, CadrDisp.Height - LPA[0].Y), new Rectangle(0, f * Gam_A - (CadrDisp.Height - LPA[0].Y), CadrDisp.Width, CadrDisp.Height - LPA[0].Y), GraphicsUnit.Pixel);
-					g.DrawImage(bm_TXT, new Rectangle(0, LPA[0].Y, CadrDisp.Width, (f * Gam_A - (bm_TXT.Height - LPA[0].Y)) / 4), new Rectangle(0, LPA[0].Y, CadrDisp.Width, (f * Gam_A - (bm_TXT.Height - LPA[0].Y)) / 4), GraphicsUnit.Pixel);
+					g.DrawImage(bm_TXT, new Rectangle(0, LPA[0].Y, CadrDisp.Width, (f * Gam_A - (CadrDisp.Height - LPA[0].Y)) / 4), new Rectangle(0, LPA[0].Y, CadrDisp.Width, (f * Gam_A - (CadrDisp.Height - LPA[0].Y)) / 4), GraphicsUnit.Pixel);
 				}
 
 			}
@@ -717,7 +735,7 @@ namespace QP_V4
 				if (f > (CadrDisp.Width - LPA[0].X) / Gam_A)
 				{
 					g.DrawImage(b_tmp_A, new Rectangle(LPA[0].X + (f * Gam_A - (CadrDisp.Width - LPA[0].X)) / 4, 0, CadrDisp.Width - LPA[0].X, CadrDisp.Height), new Rectangle(f * Gam_A - (CadrDisp.Width - LPA[0].X), 0, CadrDisp.Width - LPA[0].X, CadrDisp.Height), GraphicsUnit.Pixel);
-					g.DrawImage(bm_TXT, new Rectangle(LPA[0].X, 0, (f * Gam_A - (bm_TXT.Width - LPA[0].X)) / 4, CadrDisp.Height), new Rectangle(LPA[0].X, 0, (f * Gam_A - (bm_TXT.Width - LPA[0].X)) / 4, CadrDisp.Height), GraphicsUnit.Pixel);
+					g.DrawImage(bm_TXT, new Rectangle(LPA[0].X, 0, (f * Gam_A - (CadrDisp.Width - LPA[0].X)) / 4, CadrDisp.Height), new Rectangle(LPA[0].X, 0, (f * Gam_A - (CadrDisp.Width - LPA[0].X)) / 4, CadrDisp.Height), GraphicsUnit.Pixel);
 				}
 
 			}
@@ -747,7 +765,7 @@ namespace QP_V4
 					// white line from the reveal edge to the far side.
 					if (clref.B > 15 || clref.R > 15 || clref.G > 15)
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(ff, y), new Point(CadrDisp.Width, y));
+						g.DrawLine(Pens.White, new Point(ff, y), new Point(CadrDisp.Width, y));
 					}
 
 				}
@@ -769,7 +787,7 @@ namespace QP_V4
 					clref = bm_TXT.GetPixel(CadrDisp.Width - ff - 1, y);
 					if (clref.B > 15 || clref.R > 15 || clref.G > 15)
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(CadrDisp.Width - ff - 1, y), new Point(0, y));
+						g.DrawLine(Pens.White, new Point(CadrDisp.Width - ff - 1, y), new Point(0, y));
 					}
 
 				}
@@ -791,7 +809,7 @@ namespace QP_V4
 					clref = bm_TXT.GetPixel(x, ff);
 					if (clref.B > 15 || clref.R > 15 || clref.G > 15)
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(x, ff), new Point(x, CadrDisp.Height));
+						g.DrawLine(Pens.White, new Point(x, ff), new Point(x, CadrDisp.Height));
 					}
 
 				}
@@ -813,7 +831,7 @@ namespace QP_V4
 					clref = bm_TXT.GetPixel(x, CadrDisp.Height - ff - 1);
 					if (clref.B > 15 || clref.R > 15 || clref.G > 15)
 					{
-						g.DrawLine(new Pen(Brushes.White, 1), new Point(x, CadrDisp.Height - ff - 1), new Point(x, 0));
+						g.DrawLine(Pens.White, new Point(x, CadrDisp.Height - ff - 1), new Point(x, 0));
 					}
 
 				}
@@ -832,9 +850,9 @@ namespace QP_V4
 			if (Code_EffA == 290)
 			{
 				// y stays within 0..H/2 - 1 over one sine period of W steps. Example: H = 32 gives
-				// a range of 0..15. The source is an H-wide square, stretched to the full width.
+				// a range of 0..15. The frame is drawn 1:1, lowered by y.
 				int y = (int)((Math.Sin(f * 2 * Math.PI / CadrDisp.Width) + 1) * (CadrDisp.Height / 2 - 1) / 2);
-				g.DrawImage(bm_TXT, new Rectangle(0, y, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Height, CadrDisp.Height), GraphicsUnit.Pixel);
+				g.DrawImage(bm_TXT, new Rectangle(0, y, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 			}
 
 			if (Code_EffA == 300)
@@ -851,6 +869,8 @@ namespace QP_V4
 					int y = (int)((Math.Sin(x * 2 * Math.PI / CadrDisp.Width) + 1) * (CadrDisp.Height / 2 - 1) / 2);
 					g.DrawImage(bb, new Rectangle(x, y, 1, CadrDisp.Height), new Rectangle(x, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
 				}
+				gb.Dispose();
+				bb.Dispose();
 
 
 			}

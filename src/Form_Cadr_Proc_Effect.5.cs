@@ -51,6 +51,8 @@ namespace QP_V4
                 // b_tmp is a field. Effects 3–5, 24, 29–31 and 500 overwrite it, and the blink
                 // effects 32–39 draw whatever it last held. Switching effects therefore changes
                 // what a later blink shows.
+                // The last frame's canvas and its Graphics are released before they are replaced.
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
@@ -61,9 +63,11 @@ namespace QP_V4
                 // = 5 and Gam_B = 2 that is 300.
                 g.DrawImage(koef_fon_1, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
                    CadrDisp.Height), GraphicsUnit.Pixel);
+                koef_fon_1.Dispose();
             }
             if (Code_EffB == 4)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
@@ -72,9 +76,11 @@ namespace QP_V4
                 Bitmap koef_fon_2 = F_RotateImageByAngle(b_tmp, 360 - LPB[(f * Gam_B)].Y);
                 g.DrawImage(koef_fon_2, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
                    CadrDisp.Height), GraphicsUnit.Pixel);
+                koef_fon_2.Dispose();
             }
             if (Code_EffB == 5)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
@@ -83,6 +89,7 @@ namespace QP_V4
                 Bitmap koef_fon_3 = F_RotateImageByAngle(b_tmp, 360 - f * Gam_B * 6);
                 g.DrawImage(koef_fon_3, new Rectangle(0, 0, CadrDisp.Width + LPB[(f * Gam_B)].Y, CadrDisp.Height + LPB[(f * Gam_B)].Y), new Rectangle(0, 0, CadrDisp.Width,
                    CadrDisp.Height), GraphicsUnit.Pixel);
+                koef_fon_3.Dispose();
             }
             //******************************************************************************
             if (Code_EffB == 6 | Code_EffB == 7)  /**** Формирование горизонтальной строки b ****/
@@ -135,7 +142,7 @@ namespace QP_V4
             {
                 for (int yy = 0; (yy < CadrDisp.Height); yy += 1)
                 {
-                    g.DrawImage(bm_TXT, new Rectangle(0, yy, CadrDisp.Height + LPB[yy].Y, 1),
+                    g.DrawImage(bm_TXT, new Rectangle(0, yy, CadrDisp.Width + LPB[yy].Y, 1),
                       new Rectangle(0, yy, CadrDisp.Width, 1), GraphicsUnit.Pixel);
                 }
                 Point tmp = LPB[0];
@@ -305,6 +312,7 @@ namespace QP_V4
             //*****************************************************************************************************
             if (Code_EffB == 30)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
@@ -313,9 +321,11 @@ namespace QP_V4
                 Bitmap koef_fon_2 = F_RotateImageByAngle(b_tmp, 360 - LPB[f * Gam_B].Y);
                 g.DrawImage(koef_fon_2, new Rectangle(-LPB[f * Gam_B].Y, 0, CadrDisp.Width + (LPB[f * Gam_B].Y * 2), CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
                    CadrDisp.Height), GraphicsUnit.Pixel);
+                koef_fon_2.Dispose();
             }
             if (Code_EffB == 31)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,
@@ -324,6 +334,7 @@ namespace QP_V4
                 Bitmap koef_fon_2 = F_RotateImageByAngle(b_tmp, 360 - LPB[f * Gam_B].Y);
                 g.DrawImage(koef_fon_2, new Rectangle(0, -LPB[f * Gam_B].Y, CadrDisp.Width, CadrDisp.Height+ (LPB[f * Gam_B].Y * 2)), new Rectangle(0, 0, CadrDisp.Width,
                    CadrDisp.Height), GraphicsUnit.Pixel);
+                koef_fon_2.Dispose();
             }
             if (Code_EffB == 32)
             {
@@ -448,6 +459,7 @@ namespace QP_V4
             //***********************************************************************
             if (Code_EffB == 500)
             {
+                g_tmp?.Dispose(); b_tmp.Dispose();
                 b_tmp = new Bitmap(CadrDisp.Width, CadrDisp.Height);
                 g_tmp = Graphics.FromImage(b_tmp);
                 g_tmp.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width,

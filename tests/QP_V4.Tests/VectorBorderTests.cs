@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -162,6 +163,55 @@ namespace QP_V4.Tests
                 Assert.Equal(new[] { 64, 32, 100 }, (int[])App.Call(form, "QPFilm_Info", film));
                 Assert.Equal(Color.Red.ToArgb(), Frame(film, 50).GetPixel(32, 16).ToArgb());
             }
+        }
+
+        [Theory]
+        // On a frame wider than high, effect B 11 keeps the whole width.
+        [InlineData(0, 11, 0, 128, 32, 128, 32, 0, 100, 0, "Blue")]
+        // A 34 below 64 wide and A 56 grow toward the whole frame.
+        [InlineData(34, 0, 0, 32, 32, 32, 32, 15, 7, 16, "Red")]
+        [InlineData(56, 0, 0, 64, 32, 64, 32, 11, 50, 16, "Blue")]
+        // A 77 and 73 reveal a picture wider or taller than the frame.
+        [InlineData(77, 0, 0, 128, 32, 64, 32, 25, 5, 16, "Red")]
+        [InlineData(73, 0, 0, 64, 64, 64, 32, 20, 10, 5, "Red")]
+        public void EffectsFillTheFrame(int a, int b, int c, int pictureWidth, int pictureHeight, int width, int height, int frame, int x, int y, string colour)
+        {
+            string film = Path.Combine(Path.GetTempPath(), "qp_cadr_effect.qpf");
+            // The left half of the picture is red, the right half blue.
+            Bitmap picture = new Bitmap(pictureWidth, pictureHeight);
+            using (Graphics gr = Graphics.FromImage(picture))
+            {
+                gr.Clear(Color.Red);
+                gr.FillRectangle(Brushes.Blue, pictureWidth / 2, 0, pictureWidth, pictureHeight);
+            }
+            using (Form_Cadr_Proc_Effect proc = new Form_Cadr_Proc_Effect
+            {
+                bm_TXT = picture, CadrDisp = new Rectangle(0, 0, width, height), dir_Save = film, Format = ImageFormat.Png,
+                Code_EffA = a, Code_EffB = b, Code_EffC = c, Gam_A = 4, Gam_B = 1, Gam_C = 1, Repeat_B = 1
+            })
+            {
+                proc.Effect_3Step();
+            }
+            Assert.Equal(Color.FromName(colour).ToArgb(), Frame(film, frame).GetPixel(x, y).ToArgb());
+        }
+
+        [Theory]
+        // The mirrored path effects D 18, 26 and 28 on an odd width or height.
+        [InlineData(18, 63, 32, 63)]
+        [InlineData(26, 63, 32, 63)]
+        [InlineData(28, 64, 33, 33)]
+        public void PathEffectsTakeOddSizes(int code, int width, int height, int frames)
+        {
+            string film = Path.Combine(Path.GetTempPath(), "qp_cadr_odd" + code + ".qpf");
+            using (Form_Cadr_Proc_Effect proc = new Form_Cadr_Proc_Effect
+            {
+                bm_TXT = new Bitmap(width, height), CadrDisp = new Rectangle(0, 0, width, height), dir_Save = film, Format = ImageFormat.Png,
+                Mode_Effect = 1, Code_EffD = code, Gam_D = 2
+            })
+            {
+                proc.Effect_1Step();
+            }
+            Assert.Equal(new[] { width, height, frames }, Form1.QPFilm_Info(film));
         }
     }
 }
