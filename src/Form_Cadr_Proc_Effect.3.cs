@@ -201,7 +201,8 @@ namespace QP_V4
                     OffsetLoc.Y = (CadrDisp.Width - bm_TXT.Width) / 2;
                 }
                 numD = (bm_TXT.Height + CadrDisp.Height) / Gam_D;
-                // This wave's length follows the text width, not the step count.
+                // This wave's length follows the text width, not the step count. It ends where
+                // it starts, so a frame taller than wide takes it round again.
                 LPD = F_Sin(bm_TXT.Width, 16D, 10D);
             }
             if ((Code_EffD == 42) || (Code_EffD == 43))

@@ -200,7 +200,10 @@ namespace QP_V4.Tests
         [InlineData(18, 63, 32, 63)]
         [InlineData(26, 63, 32, 63)]
         [InlineData(28, 64, 33, 33)]
-        public void PathEffectsTakeOddSizes(int code, int width, int height, int frames)
+        // The waves D 40 and 45 on a frame taller than wide.
+        [InlineData(40, 32, 64, 64)]
+        [InlineData(45, 32, 64, 64)]
+        public void PathEffectsTakeOddOrTallSizes(int code, int width, int height, int frames)
         {
             string film = Path.Combine(Path.GetTempPath(), "qp_cadr_odd" + code + ".qpf");
             using (Form_Cadr_Proc_Effect proc = new Form_Cadr_Proc_Effect
