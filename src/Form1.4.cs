@@ -13,11 +13,15 @@ namespace QP_V4
         /// <summary>
         /// Ends an import that threw: gives back the slot it claimed and its name number, as a
         /// cancel does, brings the selection back to clip m of program p and shows message. With
-        /// no free slot nothing was claimed.
+        /// no free slot nothing was claimed, and the user is told the program is full.
         /// </summary>
         private void Import_Failed(int m, int p, string message)
         {
-            if (P_Indx >= 0 && M_Indx < Fixa)
+            if (M_Indx == Fixa)
+            {
+                message = "برنامه پر است";
+            }
+            else if (P_Indx >= 0)
             {
                 Prj.MoveIndex--;
                 MOV[P_Indx, M_Indx] = new Mo();

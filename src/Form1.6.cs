@@ -1004,6 +1004,12 @@ namespace QP_V4
                                 break;
                             }
                         }
+                        if (M_Indx == Fixa)
+                        {
+                            M_Indx = P;
+                            MessageBox.Show("برنامه پر است");
+                            return;
+                        }
                         Form_Vector FORM = new Form_Vector();
                         FORM.dir_Vector = Application.StartupPath + "\\VECTOR";
                         FORM.Prj_Width = Prj.width;

@@ -152,7 +152,6 @@ namespace QP_V4
         {
             int tmp, tmp1;
             tmp = 0; tmp1 = 0;
-            Form_Text frm = null;
             try
             {
                 timer1.Stop();
@@ -181,7 +180,13 @@ namespace QP_V4
                                 break;
                             }
                         }
-                        frm = new Form_Text();
+                        if (M_Indx == Fixa)
+                        {
+                            M_Indx = tmp;
+                            MessageBox.Show("برنامه پر است");
+                            return;
+                        }
+                        Form_Text frm = new Form_Text();
                         frm.Prj.width = Prj.width;
                         frm.Prj.height = Prj.height;
                         frm.pictureBox1.Width = Prj.width;
@@ -279,12 +284,7 @@ namespace QP_V4
             }
             catch (Exception ex)
             {
-                // With no free slot the film the dialog wrote is not kept. The selection comes
-                // back, and the user is told why.
-                if (M_Indx == Fixa)
-                {
-                    File.Delete(frm.Prj.dir);
-                }
+                // The selection comes back, and the user is told why.
                 M_Indx = tmp;
                 P_Indx = tmp1;
                 MessageBox.Show(ex.Message);
@@ -534,6 +534,12 @@ namespace QP_V4
                         {
                             break;
                         }
+                    }
+                    if (M_Indx == Fixa)
+                    {
+                        M_Indx = tmp;
+                        MessageBox.Show("برنامه پر است");
+                        return;
                     }
                     Form_Border frm = new Form_Border();
                     // Border images are read from the BORD folder under the program's start-up

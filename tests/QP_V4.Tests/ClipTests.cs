@@ -100,16 +100,15 @@ namespace QP_V4.Tests
                 App.Set(form, "P_Indx", 1);
                 App.Set(form, "M_Indx", 5);
 
-                // Paste, each import and a new text each say so, and leave the clips, the
-                // folder, the counter and the selection as they were.
+                // Paste, each import and each new text, vector or border say so, and leave the
+                // clips, the folder, the counter and the selection as they were.
                 App.Modal(() => App.Call(form, "MOV_PASTE"), App.OK);
                 App.Modal(() => App.Click(form, "gIFToolStripMenuItem_Click"), App.FileName(gif), App.OK);
                 App.Modal(() => App.Click(form, "imageToolStripMenuItem_Click"), App.FileName(bmp), App.OK);
-                App.Modal(() => App.Click(form, "textToolStripMenuItem_Click"), f =>
+                foreach (string handler in new[] { "textToolStripMenuItem_Click", "vector_Click", "borderToolStripMenuItem_Click" })
                 {
-                    ((Form_Text)f).richTextBox1.Text = "A";
-                    ((Form_Text)f).buttonOK.PerformClick();
-                }, App.OK);
+                    App.Modal(() => App.Click(form, handler), App.OK);
+                }
                 Assert.Equal(100, Directory.GetFiles(prog1).Length);
                 Assert.Equal(100, App.Prj<int>(form, "MoveIndex"));
                 Assert.Equal(new[] { 1, 5 }, new[] { App.Get<int>(form, "P_Indx"), App.Get<int>(form, "M_Indx") });
