@@ -242,9 +242,9 @@ namespace QP_V4
             if (Code_EffA == 64 || Code_EffA == 65)//Сектор↻
             {
                 Num_A = CadrDisp.Height /2/ Gam_A;
-                // Num_A must be nonzero here, so the height must be at least twice Gam_A. Height
-                // 32 and Gam_A 2 give Num_A 8 and 360/8 = 45 points.
-                LPA = new Point[360 / Num_A];
+                // A Gam_A above half the height gives Num_A 0: no steps, and no points. Height 32
+                // and Gam_A 2 give Num_A 8 and 360/8 = 45 points.
+                if (Num_A > 0) LPA = new Point[360 / Num_A];
             }
             if (Code_EffA == 66) { Num_A = CadrDisp.Width / Gam_A; }//выравнивание
             if (Code_EffA == 67) { Num_A = CadrDisp.Height / Gam_A; }//выравнивание

@@ -207,9 +207,9 @@ namespace QP_V4
 				case 65:
 					iC = (CadrDisp.Height / 2) / Gam_C;
 					// Splits 360 degrees over the frames. With height 32 and Gam_C 2, iC is 8 and
-					// the array holds 45 points. If Gam_C is larger than half the height, iC is 0
-					// and this line throws.
-					LPC = new Point[360 / iC];
+					// the array holds 45 points. If Gam_C is larger than half the height, iC is 0:
+					// no frames, and no points.
+					if (iC > 0) LPC = new Point[360 / iC];
 					break;
 
 				case 66:

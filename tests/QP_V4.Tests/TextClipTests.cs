@@ -118,16 +118,8 @@ namespace QP_V4.Tests
         [InlineData(0, 2, 1, 2, 0, 78)]
         public void EffectFrameCounts(int mode, int a, int b, int c, int d, int frames)
         {
-            string path = Path.Combine(Path.GetTempPath(), "qp_effect.qpf");
-            Form_Text_Proc_Effect proc = new Form_Text_Proc_Effect();
-            proc.bm_TXT = new Bitmap(128, 64);
-            proc.CadrDisp = new Rectangle(0, 0, 128, 64);
-            proc.dir_Save = path;
-            proc.Format = ImageFormat.Png;
+            Form_Text_Proc_Effect proc = Effect(new Bitmap(128, 64), a, b, c);
             proc.Mode_Effect = mode;
-            proc.Code_EffA = a;
-            proc.Code_EffB = b;
-            proc.Code_EffC = c;
             proc.Code_EffD = d;
             proc.Gam_A = 4;
             proc.Gam_B = 10;
@@ -136,12 +128,44 @@ namespace QP_V4.Tests
             proc.Repeat_B = 2;
             proc.Stop_A = 1;
             proc.Effect_3Step();
-            Assert.Equal(new[] { 128, 64, frames }, Form1.QPFilm_Info(path));
+            Assert.Equal(new[] { 128, 64, frames }, Form1.QPFilm_Info(proc.dir_Save));
             Assert.Equal(frames, proc.FrameMax);
-            using (Image last = Form_Export_QPD.QPFilm_Read(path, frames - 1))
+            using (Image last = Form_Export_QPD.QPFilm_Read(proc.dir_Save, frames - 1))
             {
                 Assert.Equal(128, last.Width);
             }
+        }
+
+        [Fact]
+        public void SectorEffectsFasterThanHalfThePanelHaveNoSteps()
+        {
+            // Entry 64 and exit 65 on a panel 64 high: speed 33 gives no steps.
+            Form_Text_Proc_Effect proc = Effect(new Bitmap(128, 64), 64, 0, 65);
+            proc.Gam_A = proc.Gam_C = 33;
+            proc.Stop_A = 1;
+            // Its own film, so that a throw, which leaves the film open, blocks no other test.
+            proc.dir_Save = Path.Combine(Path.GetTempPath(), "qp_sector.qpf");
+            proc.Effect_3Step();
+            Assert.Equal(new[] { 128, 64, 10 }, Form1.QPFilm_Info(proc.dir_Save));
+        }
+
+        /// <summary>
+        /// The effect render as Form_Text.Render sets it up for a 128 x 64 panel, with one speed
+        /// for all steps, into a film in the temp folder.
+        /// </summary>
+        static Form_Text_Proc_Effect Effect(Bitmap text, int a, int b, int c)
+        {
+            Form_Text_Proc_Effect proc = new Form_Text_Proc_Effect();
+            proc.bm_TXT = text;
+            proc.CadrDisp = new Rectangle(0, 0, 128, 64);
+            proc.dir_Save = Path.Combine(Path.GetTempPath(), "qp_effect.qpf");
+            proc.Format = ImageFormat.Png;
+            proc.Code_EffA = a;
+            proc.Code_EffB = b;
+            proc.Code_EffC = c;
+            proc.Gam_A = proc.Gam_B = proc.Gam_C = 4;
+            proc.Repeat_B = 1;
+            return proc;
         }
     }
 }
