@@ -157,7 +157,7 @@ namespace QP_V4
                 for (int x = 0; x < CadrDisp.Height; x++)
                 {
                     g.DrawImage(bm_TXT,
-                        new Rectangle(0,x, CadrDisp.Height + LPB[x].Y,1),
+                        new Rectangle(0,x, CadrDisp.Width + LPB[x].Y,1),
                         new Rectangle(0, x, CadrDisp.Width, 1), GraphicsUnit.Pixel);
                 }
 

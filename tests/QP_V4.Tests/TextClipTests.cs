@@ -149,6 +149,23 @@ namespace QP_V4.Tests
             Assert.Equal(new[] { 128, 64, 10 }, Form1.QPFilm_Info(proc.dir_Save));
         }
 
+        [Fact]
+        public void MiddleEffect11DrawsTheRowsAsWideAsThePanel()
+        {
+            Bitmap text = new Bitmap(128, 64);
+            using (Graphics g = Graphics.FromImage(text))
+            {
+                g.FillRectangle(Brushes.White, 96, 0, 32, 64);
+            }
+            Form_Text_Proc_Effect proc = Effect(text, 0, 11, 0);
+            proc.Effect_3Step();
+            // Row 0 of the first frame has no wave offset: it stands as the text's row 0.
+            using (Bitmap first = (Bitmap)Form_Export_QPD.QPFilm_Read(proc.dir_Save, 0))
+            {
+                Assert.Equal(255, first.GetPixel(110, 0).R);
+            }
+        }
+
         /// <summary>
         /// The effect render as Form_Text.Render sets it up for a 128 x 64 panel, with one speed
         /// for all steps, into a film in the temp folder.
