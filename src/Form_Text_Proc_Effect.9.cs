@@ -510,11 +510,11 @@ namespace QP_V4
 			Bitmap bmT = new Bitmap(bm.Width, bm.Height);
 			Graphics g = Graphics.FromImage(bmT);
 			for (int i = Ratio; i < bm.Width / 2; i++)
-				g.DrawImage(bm, new Rectangle(i, 0, 1, CadrDisp.Height + Ratio), new Rectangle(0, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
+				g.DrawImage(bm, new Rectangle(i, 0, 1, CadrDisp.Height + Ratio), new Rectangle(i, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
 
 			for (int i = bm.Width / 2; i < bm.Width - Ratio; i++)
-				g.DrawImage(bm, new Rectangle(i, 0, 1, CadrDisp.Height - Ratio), new Rectangle(0, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
-			return bm;
+				g.DrawImage(bm, new Rectangle(i, 0, 1, CadrDisp.Height - Ratio), new Rectangle(i, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
+			return bmT;
 		}
 
 		public Point[] F_Spiral(int Width, int Height)

@@ -166,6 +166,21 @@ namespace QP_V4.Tests
             }
         }
 
+        [Fact]
+        public void TrapeziusDrawsEachColumnIntoANewBitmap()
+        {
+            Bitmap text = new Bitmap(128, 64);
+            using (Graphics g = Graphics.FromImage(text))
+            {
+                g.Clear(Color.White);
+                g.FillRectangle(Brushes.Red, 0, 0, 1, 64);
+            }
+            Bitmap t = Effect(text, 0, 0, 0).Trapezius(text, 4);
+            // Columns left of the ratio stay empty; column 40 keeps its own white.
+            Assert.Equal(0, t.GetPixel(2, 10).A);
+            Assert.Equal(Color.White.ToArgb(), t.GetPixel(40, 10).ToArgb());
+        }
+
         /// <summary>
         /// The effect render as Form_Text.Render sets it up for a 128 x 64 panel, with one speed
         /// for all steps, into a film in the temp folder.
