@@ -1864,7 +1864,7 @@ namespace QP_V4
 
                 gr.DrawImage(bm_TXT,
                 new Rectangle(0, f4, CadrDisp.Width, CadrDisp.Height),
-                new Rectangle(0, 0, CadrDisp.Height, CadrDisp.Height),
+                new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                 GraphicsUnit.Pixel);
             }
 

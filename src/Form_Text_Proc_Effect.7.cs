@@ -1016,7 +1016,7 @@ namespace QP_V4
                 // Заморожвание жирное
                 int yyy = (int)((Math.Sin((double)(f * 2 * Math.PI) / CadrDisp.Width) + 1) * (CadrDisp.Height / 2 - 1) / 2);
 
-                g.DrawImage(bm_TXT, new Rectangle(0, yyy, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Height, CadrDisp.Height), GraphicsUnit.Pixel);
+                g.DrawImage(bm_TXT, new Rectangle(0, yyy, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
             }
             // bmm holds the text shifted right by f px, unscaled by Gam_C. Each 1-px column is
             // then moved down by a sine of its own x: one full period across the width, with the
