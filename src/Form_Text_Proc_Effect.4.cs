@@ -202,6 +202,7 @@ namespace QP_V4
                 if (Break_Process == false)
                 {
                     
+                    image.Dispose();
                     image = Get_BitmapA(i) ;
                     
                     image.Save(ms, Format);
@@ -225,6 +226,7 @@ namespace QP_V4
             {
                 if (Break_Process == false)
                 {
+                    image.Dispose();
                     image = Get_BitmapA(i-k);
 
                     image.Save(ms, Format);
@@ -247,6 +249,7 @@ namespace QP_V4
                 {
                     // Modulo D restarts the middle sequence every D frames, giving Repeat_B
                     // back-to-back passes.
+                    image.Dispose();
                     image = Get_BitmapB((i-k)%D);
 
                     image.Save(ms, Format);
@@ -268,6 +271,7 @@ namespace QP_V4
             {
                 if (Break_Process == false)
                 {
+                    image.Dispose();
                     image = Get_BitmapB(i - k);
 
                     image.Save(ms, Format);
@@ -287,6 +291,7 @@ namespace QP_V4
             {
                 if (Break_Process == false)
                 {
+                    image.Dispose();
                     image = Get_BitmapC(i - k);
 
                     image.Save(ms, Format);

@@ -596,6 +596,7 @@ namespace QP_V4
 			gText.DrawImage(img, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 
 			b3Dg.Dispose();
+			b3Dbm.Dispose();
 			gText.Dispose();
 			return bmTextWork;
 		}

@@ -169,6 +169,7 @@ namespace QP_V4
                 {
                     if (!Break_Process)
                     {
+                        image.Dispose();
                         image = Get_BitmapD(I);
                         image.Save(ms, Format);
 
