@@ -502,6 +502,7 @@ namespace QP_V4
                 new Rectangle(0, 0, (int)(f * Gam_A * d1), CadrDisp.Height),
                 new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                 GraphicsUnit.Pixel);
+                b2.Dispose();
 
 
 
@@ -1182,6 +1183,7 @@ namespace QP_V4
                 new Rectangle(CadrDisp.Width / 2 - f * Gam_A * sh1, CadrDisp.Height / 2 - f * Gam_A * sh2, f * Gam_A * 2 * sh1, f * Gam_A * 2 * sh2),
                 new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                 GraphicsUnit.Pixel);
+                b2.Dispose();
 
 
 
@@ -1210,6 +1212,7 @@ namespace QP_V4
                 new Rectangle(CadrDisp.Width / 2 - f * Gam_A * sh1, CadrDisp.Height / 2 - f * Gam_A * sh2, f * Gam_A * 2 * sh1, f * Gam_A * 2 * sh2),
                 new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                 GraphicsUnit.Pixel);
+                b2.Dispose();
 
 
             }
@@ -1904,10 +1907,14 @@ namespace QP_V4
                     new Rectangle(i, 0, 1, CadrDisp.Height),
                     GraphicsUnit.Pixel);
                 }
+                g3.Dispose();
+                b2.Dispose();
 
             }
 
 
+            // Codes 034 and 043 to 057 made b_tmp_A and g_tmp_A for this frame alone.
+            if (g_tmp_A != null) { g_tmp_A.Dispose(); g_tmp_A = null; b_tmp_A.Dispose(); }
             // gr is disposed before bmp is returned or passed on, so only bmp leaves the method.
             gr.Dispose();
             //------------------------------------------------------------------

@@ -222,6 +222,7 @@ namespace QP_V4
 
                 g.DrawImage(bm_ttt, new Rectangle(0, 0, CadrDisp.Width - (int)((float)(f * Gam_C*pr_n)), CadrDisp.Height),
                     new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+                bm_ttt.Dispose();
             }
 
             if (Code_EffC == 35)
@@ -1038,7 +1039,11 @@ namespace QP_V4
                     g.DrawImage(bmm, new Rectangle(i, yyy, 1, CadrDisp.Height), new Rectangle(i, 0, 1, CadrDisp.Height),
                         GraphicsUnit.Pixel);
                 }
+                ggg_tmp_C.Dispose();
+                bmm.Dispose();
             }
+            // Codes 34 and 43 to 57 made b_tmp_C and g_tmp_C for this frame alone.
+            if (g_tmp_C != null) { g_tmp_C.Dispose(); g_tmp_C = null; b_tmp_C.Dispose(); }
             // g is released before bm is returned or handed to bmp_3D, so nothing else draws
             // through it.
             g.Dispose();
