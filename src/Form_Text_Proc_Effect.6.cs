@@ -57,6 +57,7 @@ namespace QP_V4
               Bitmap bmp_st = F_RotateImageByAngle(b_tmp, 360 - (f * Gam_B * 6));
               g.DrawImage(bmp_st, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                     new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+              g_tmp.Dispose(); b_tmp.Dispose(); bmp_st.Dispose();
             }
 
             if (Code_EffB == 4)//Screw
@@ -73,6 +74,7 @@ namespace QP_V4
                 Bitmap bmp_st = F_RotateImageByAngle(b_tmp, 360 - (LPB[f * Gam_B].Y));
                 g.DrawImage(bmp_st, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                       new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+                g_tmp.Dispose(); b_tmp.Dispose(); bmp_st.Dispose();
             }
 
 
@@ -88,6 +90,7 @@ namespace QP_V4
                 Bitmap bmp_st = F_RotateImageByAngle(b_tmp, 360 - (f * Gam_B *6));
                 g.DrawImage(bmp_st, new Rectangle(0,  0, CadrDisp.Width + LPB[f * Gam_B].Y, CadrDisp.Height+ LPB[f * Gam_B].Y),
                       new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+                g_tmp.Dispose(); b_tmp.Dispose(); bmp_st.Dispose();
             }
 
 
@@ -230,6 +233,7 @@ namespace QP_V4
                 Bitmap rotate_W = QP_Rotat.Vertical(bm_TXT, CadrDisp, (f * Gam_B), 8, "CW");
                 g.DrawImage(rotate_W, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                      new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+                rotate_W.Dispose();
             }
 
             if (Code_EffB == 19)//Rotate H
@@ -237,6 +241,7 @@ namespace QP_V4
                 Bitmap rotate_H = QP_Rotat.Horizontal(bm_TXT, CadrDisp, f * Gam_B, 8, "CW");
                 g.DrawImage(rotate_H, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                      new Rectangle(0, 0, CadrDisp.Width,  CadrDisp.Height), GraphicsUnit.Pixel);
+                rotate_H.Dispose();
             }
 
 
@@ -361,6 +366,7 @@ namespace QP_V4
                 Bitmap rotate_H = QP_Rotat.Horizontal(bm_TXT, CadrDisp, LPB[(f * Gam_B)].Y, 8, "CW");
                 g.DrawImage(rotate_H, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                      new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+                rotate_H.Dispose();
             }
 
 
@@ -369,6 +375,7 @@ namespace QP_V4
                 Bitmap rotate_W = QP_Rotat.Vertical(bm_TXT, CadrDisp, LPB[(f * Gam_B)].Y, 8, "CW");
                 g.DrawImage(rotate_W, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                      new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+                rotate_W.Dispose();
             }
 
             if (Code_EffB == 29)//Rotate_H_W Reverse
@@ -379,6 +386,7 @@ namespace QP_V4
                 Bitmap rotate_HW = QP_Rotat.Vertical(b_tmp, CadrDisp, (f * Gam_B), 8, "CW");
                 g.DrawImage(rotate_HW, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height),
                      new Rectangle(0, 0, b_tmp.Width, b_tmp.Height), GraphicsUnit.Pixel);
+                b_tmp.Dispose(); rotate_HW.Dispose();
             }
 
             if (Code_EffB == 30)//Screw Width
@@ -394,6 +402,7 @@ namespace QP_V4
                 // Rotates the image and also widens it by Y on each side, keeping it centred.
                 g.DrawImage(bmp_st, new Rectangle(0 - LPB[f * Gam_B].Y, 0, CadrDisp.Width + LPB[f * Gam_B].Y*2,  CadrDisp.Height),
                       new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+                g_tmp.Dispose(); b_tmp.Dispose(); bmp_st.Dispose();
             }
 
             if (Code_EffB == 31)//Screw Height
@@ -408,6 +417,7 @@ namespace QP_V4
                 Bitmap bmp_st = F_RotateImageByAngle(b_tmp, 360 - (LPB[f * Gam_B].Y));
                 g.DrawImage(bmp_st, new Rectangle(0, 0- LPB[f * Gam_B].Y, CadrDisp.Width,  CadrDisp.Height+ LPB[f * Gam_B].Y * 2),
                       new Rectangle(0, 0,  CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+                g_tmp.Dispose(); b_tmp.Dispose(); bmp_st.Dispose();
             }
 
             // The expression parses as (f * Gam_B) % 12, so Step is 0..11. Steps 0-5 show b_tmp
@@ -565,6 +575,7 @@ namespace QP_V4
                         g.DrawImage(b_tmp, new Rectangle(f/2, 0, CadrDisp.Width -f,  CadrDisp.Height+f),
                         new Rectangle(0, 0, CadrDisp.Width/2, CadrDisp.Height), GraphicsUnit.Pixel);
                 }
+                g_tmp.Dispose(); b_tmp.Dispose();
             }
 
             // Disposing here flushes the drawing into bmp before it is returned or handed to
