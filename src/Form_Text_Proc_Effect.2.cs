@@ -744,6 +744,7 @@ namespace QP_V4
 					gD.DrawImage(b_d, new Rectangle(d, -LPB[d].Y, 1, CadrDisp.Height + LPB[d].Y * 2),
 					new Rectangle(d, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
 				}
+				gp.Dispose(); b_d.Dispose();
 			}
 			//Turn Right Vertical Diagonal Axis
 			if (Code_EffD == 73 || Code_EffD == 74)
@@ -775,6 +776,7 @@ namespace QP_V4
 					gD.DrawImage(b_d, new Rectangle(-LPB[d].Y, d, CadrDisp.Width + LPB[d].Y * 2, 1),
 					new Rectangle(0, d, CadrDisp.Width, 1), GraphicsUnit.Pixel);
 				}
+				gp.Dispose(); b_d.Dispose();
 			}
 			//Turn Left Horizontal Diagonal Axis
 			if (Code_EffD == 75 || Code_EffD == 76)
@@ -800,6 +802,7 @@ namespace QP_V4
 					gD.DrawImage(b_d, new Rectangle(d, -LPB[d].Y, 1, CadrDisp.Height + LPB[d].Y * 2),
 					new Rectangle(d, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
 				}
+				gp.Dispose(); b_d.Dispose();
 			}
 			//Turn Left Vertical Diagonal Axis
 			if (Code_EffD == 77 || Code_EffD == 78)
@@ -825,9 +828,12 @@ namespace QP_V4
 					gD.DrawImage(b_d, new Rectangle(-LPB[d].Y, d, CadrDisp.Width + LPB[d].Y * 2, 1),
 					new Rectangle(0, d, CadrDisp.Width, 1), GraphicsUnit.Pixel);
 				}
+				gp.Dispose(); b_d.Dispose();
 			}
-			// Only the drawing surface is released here. bmpD stays in use as the returned frame
-			// or as the input to bmp_3D.
+			// The codes that draw through b_tmp and g_tmp made them for this frame alone.
+			if (g_tmp != null) { g_tmp.Dispose(); g_tmp = null; b_tmp.Dispose(); }
+			// Of the frame, only the drawing surface is released here. bmpD stays in use as the
+			// returned frame or as the input to bmp_3D.
 			gD.Dispose();
 			// A Mode_3D of 0 returns the flat frame unchanged. Any other value passes it through
 			// bmp_3D.
