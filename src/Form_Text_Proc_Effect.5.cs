@@ -226,7 +226,7 @@ namespace QP_V4
                 int i3 = 0;
                 // Slats start every 16 rows and are s + 1 tall, so the bands meet once s reaches
                 // 15.
-                while (i3 < CadrDisp.Width)
+                while (i3 < CadrDisp.Height)
                 {
                     gr.DrawImage(bm_TXT,
                    new Rectangle(0, i3, CadrDisp.Width, f * Gam_A + 1),

@@ -116,7 +116,7 @@ namespace QP_V4
             if (Code_EffC == 15)
             {
                 // Horizontal blinds on a 16-px period, each band 15 - f*Gam_C rows tall.
-                for (int i = 0; i < CadrDisp.Width; i += 16)
+                for (int i = 0; i < CadrDisp.Height; i += 16)
                 {
                     g.DrawImage(bm_TXT, new Rectangle(0, i, CadrDisp.Width, 15-f*Gam_C),
                         new Rectangle(0, i, CadrDisp.Width, 15-f*Gam_C), GraphicsUnit.Pixel);
