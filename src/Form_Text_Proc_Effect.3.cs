@@ -537,7 +537,8 @@ namespace QP_V4
             Graphics g2 = Graphics.FromImage(bm);
             // The end point (L, 0) lies one pixel past the last column, so the last column may
             // read 0.
-            g2.DrawBezier(new Pen(Color.White), new Point(0, 0), new Point(L / 4, Arch_height), new Point((L / 4) * 3, Arch_height), new Point(L, 0));
+            g2.DrawBezier(Pens.White, new Point(0, 0), new Point(L / 4, Arch_height), new Point((L / 4) * 3, Arch_height), new Point(L, 0));
+            g2.Dispose();
             Point[] LPD = new Point[L]; 
             for (int i = 0; i < L; i++)
             {
@@ -549,6 +550,7 @@ namespace QP_V4
                         break;
                     }
             }
+            bm.Dispose();
             return LPD;
         }
         /// <summary>
@@ -564,9 +566,10 @@ namespace QP_V4
                 Bitmap bm = new Bitmap(L, L);
                 Graphics g2 = Graphics.FromImage(bm);
                 if (n < Number_Arch / 2)
-                    g2.DrawBezier(new Pen(Color.White), new Point(0, 0), new Point(L / 4, n), new Point((L / 4) * 3, n), new Point(L, 0));
+                    g2.DrawBezier(Pens.White, new Point(0, 0), new Point(L / 4, n), new Point((L / 4) * 3, n), new Point(L, 0));
                 else
-                    g2.DrawBezier(new Pen(Color.White), new Point(0, 0), new Point(L / 4, Number_Arch - n), new Point((L / 4) * 3, Number_Arch - n), new Point(L, 0));
+                    g2.DrawBezier(Pens.White, new Point(0, 0), new Point(L / 4, Number_Arch - n), new Point((L / 4) * 3, Number_Arch - n), new Point(L, 0));
+                g2.Dispose();
 
                 for (int i = 0; i < L; i++)
                 {
@@ -578,6 +581,7 @@ namespace QP_V4
                             break;
                         }
                 }
+                bm.Dispose();
             }
             return LPD;
         }

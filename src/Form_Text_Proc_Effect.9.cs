@@ -469,6 +469,8 @@ namespace QP_V4
 				bmV = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g = System.Drawing.Graphics.FromImage(bmV);
 				g.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(bm_TXT.Width - i - 1, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+				g.Dispose();
+				vi.Dispose();
 				vi = bmV;
 
 				vi.Save(MS, System.Drawing.Imaging.ImageFormat.Png);
