@@ -788,18 +788,18 @@ namespace QP_V4
         /// </summary>
         public Bitmap F_Fead(Bitmap bmf, int level)
         {
-            b_tmp = new Bitmap(bmf.Width, bmf.Height);
+            Bitmap bm = new Bitmap(bmf.Width, bmf.Height);
             for (int i = 0; i < bmf.Width; i++)
             {
                 for (int j = 0; j < bmf.Height; j++)
                 {
                     Color St = bmf.GetPixel(i, j);
                     if ((St.R > 0) || (St.G > 0) || (St.B > 0))
-                        b_tmp.SetPixel(i, j, Color.FromArgb(level, St));
+                        bm.SetPixel(i, j, Color.FromArgb(level, St));
                 }
 
             }
-            return b_tmp;
+            return bm;
         }
         /// <summary>
         /// Alpha is 255 - |L[index].Y|, so Y = -55 gives 200. L needs at least Width entries in

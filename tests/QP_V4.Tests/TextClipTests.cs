@@ -149,20 +149,24 @@ namespace QP_V4.Tests
             Assert.Equal(new[] { 128, 64, 10 }, Form1.QPFilm_Info(proc.dir_Save));
         }
 
-        [Fact]
-        public void MiddleEffect11DrawsTheRowsAsWideAsThePanel()
+        [Theory]
+        // Middle 11: row 0 of the first frame has no wave offset and stands as the text's row 0.
+        [InlineData(0, 11, 0, 110, 0)]
+        // Middle 32 after entry 63 (255 / 4 / 4 = 15 steps) first shows the inverted text: white
+        // where the text is dark.
+        [InlineData(63, 32, 15, 8, 30)]
+        public void MiddleEffectsFirstFrameIsWhiteAt(int a, int b, int frame, int x, int y)
         {
             Bitmap text = new Bitmap(128, 64);
             using (Graphics g = Graphics.FromImage(text))
             {
                 g.FillRectangle(Brushes.White, 96, 0, 32, 64);
             }
-            Form_Text_Proc_Effect proc = Effect(text, 0, 11, 0);
+            Form_Text_Proc_Effect proc = Effect(text, a, b, 0);
             proc.Effect_3Step();
-            // Row 0 of the first frame has no wave offset: it stands as the text's row 0.
-            using (Bitmap first = (Bitmap)Form_Export_QPD.QPFilm_Read(proc.dir_Save, 0))
+            using (Bitmap first = (Bitmap)Form_Export_QPD.QPFilm_Read(proc.dir_Save, frame))
             {
-                Assert.Equal(255, first.GetPixel(110, 0).R);
+                Assert.Equal(Color.White.ToArgb(), first.GetPixel(x, y).ToArgb());
             }
         }
 
