@@ -192,7 +192,8 @@ namespace QP_V4
                 if (CadrDisp.Width > bm_TXT.Width)
                     OffsetLoc.Y = (CadrDisp.Width - bm_TXT.Width) / 2;
                 D = (bm_TXT.Height + CadrDisp.Height) / Gam_D;
-                LPD = F_Sin(bm_TXT.Width, 16,  10);
+                // Get_BitmapD reads LPD[f], so the path needs at least one point per frame.
+                LPD = F_Sin(Math.Max(bm_TXT.Width, D), 16,  10);
 
             }
             if ((Code_EffD == 42) || (Code_EffD == 43))
@@ -208,7 +209,7 @@ namespace QP_V4
                 if (CadrDisp.Width > bm_TXT.Width)
                     OffsetLoc.Y = (CadrDisp.Width - bm_TXT.Width) / 2;
                 D = (bm_TXT.Height + CadrDisp.Height) / Gam_D;
-                LPD = F_Sin(bm_TXT.Width, 16, 10);
+                LPD = F_Sin(Math.Max(bm_TXT.Width, D), 16, 10);
 
             }
             if ((Code_EffD == 46) || (Code_EffD == 47))

@@ -149,6 +149,19 @@ namespace QP_V4.Tests
             Assert.Equal(new[] { 128, 64, 10 }, Form1.QPFilm_Info(proc.dir_Save));
         }
 
+        [Fact]
+        public void VerticalChaosOnASquarePanelRendersEachStep()
+        {
+            // One-step code 40 at speed 1 on a 64 x 64 panel: (64 + 64) / 1 steps.
+            Form_Text_Proc_Effect proc = Effect(new Bitmap(64, 64), 0, 0, 0);
+            proc.CadrDisp = new Rectangle(0, 0, 64, 64);
+            proc.Code_EffD = 40;
+            proc.Gam_D = 1;
+            proc.dir_Save = Path.Combine(Path.GetTempPath(), "qp_chaos.qpf");
+            proc.Effect_1Step();
+            Assert.Equal(new[] { 64, 64, 128 }, Form1.QPFilm_Info(proc.dir_Save));
+        }
+
         [Theory]
         // Middle 11: row 0 of the first frame has no wave offset and stands as the text's row 0.
         [InlineData(0, 11, 0, 110, 0)]
