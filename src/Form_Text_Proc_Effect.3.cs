@@ -192,7 +192,8 @@ namespace QP_V4
                 if (CadrDisp.Width > bm_TXT.Width)
                     OffsetLoc.Y = (CadrDisp.Width - bm_TXT.Width) / 2;
                 D = (bm_TXT.Height + CadrDisp.Height) / Gam_D;
-                LPD = F_Sin(bm_TXT.Width, 16,  10);
+                // Get_BitmapD reads LPD[f], so the path needs at least one point per frame.
+                LPD = F_Sin(Math.Max(bm_TXT.Width, D), 16,  10);
 
             }
             if ((Code_EffD == 42) || (Code_EffD == 43))
@@ -208,7 +209,7 @@ namespace QP_V4
                 if (CadrDisp.Width > bm_TXT.Width)
                     OffsetLoc.Y = (CadrDisp.Width - bm_TXT.Width) / 2;
                 D = (bm_TXT.Height + CadrDisp.Height) / Gam_D;
-                LPD = F_Sin(bm_TXT.Width, 16, 10);
+                LPD = F_Sin(Math.Max(bm_TXT.Width, D), 16, 10);
 
             }
             if ((Code_EffD == 46) || (Code_EffD == 47))
@@ -537,7 +538,8 @@ namespace QP_V4
             Graphics g2 = Graphics.FromImage(bm);
             // The end point (L, 0) lies one pixel past the last column, so the last column may
             // read 0.
-            g2.DrawBezier(new Pen(Color.White), new Point(0, 0), new Point(L / 4, Arch_height), new Point((L / 4) * 3, Arch_height), new Point(L, 0));
+            g2.DrawBezier(Pens.White, new Point(0, 0), new Point(L / 4, Arch_height), new Point((L / 4) * 3, Arch_height), new Point(L, 0));
+            g2.Dispose();
             Point[] LPD = new Point[L]; 
             for (int i = 0; i < L; i++)
             {
@@ -549,6 +551,7 @@ namespace QP_V4
                         break;
                     }
             }
+            bm.Dispose();
             return LPD;
         }
         /// <summary>
@@ -564,9 +567,10 @@ namespace QP_V4
                 Bitmap bm = new Bitmap(L, L);
                 Graphics g2 = Graphics.FromImage(bm);
                 if (n < Number_Arch / 2)
-                    g2.DrawBezier(new Pen(Color.White), new Point(0, 0), new Point(L / 4, n), new Point((L / 4) * 3, n), new Point(L, 0));
+                    g2.DrawBezier(Pens.White, new Point(0, 0), new Point(L / 4, n), new Point((L / 4) * 3, n), new Point(L, 0));
                 else
-                    g2.DrawBezier(new Pen(Color.White), new Point(0, 0), new Point(L / 4, Number_Arch - n), new Point((L / 4) * 3, Number_Arch - n), new Point(L, 0));
+                    g2.DrawBezier(Pens.White, new Point(0, 0), new Point(L / 4, Number_Arch - n), new Point((L / 4) * 3, Number_Arch - n), new Point(L, 0));
+                g2.Dispose();
 
                 for (int i = 0; i < L; i++)
                 {
@@ -578,6 +582,7 @@ namespace QP_V4
                             break;
                         }
                 }
+                bm.Dispose();
             }
             return LPD;
         }
@@ -784,18 +789,18 @@ namespace QP_V4
         /// </summary>
         public Bitmap F_Fead(Bitmap bmf, int level)
         {
-            b_tmp = new Bitmap(bmf.Width, bmf.Height);
+            Bitmap bm = new Bitmap(bmf.Width, bmf.Height);
             for (int i = 0; i < bmf.Width; i++)
             {
                 for (int j = 0; j < bmf.Height; j++)
                 {
                     Color St = bmf.GetPixel(i, j);
                     if ((St.R > 0) || (St.G > 0) || (St.B > 0))
-                        b_tmp.SetPixel(i, j, Color.FromArgb(level, St));
+                        bm.SetPixel(i, j, Color.FromArgb(level, St));
                 }
 
             }
-            return b_tmp;
+            return bm;
         }
         /// <summary>
         /// Alpha is 255 - |L[index].Y|, so Y = -55 gives 200. L needs at least Width entries in

@@ -116,7 +116,7 @@ namespace QP_V4
             if (Code_EffC == 15)
             {
                 // Horizontal blinds on a 16-px period, each band 15 - f*Gam_C rows tall.
-                for (int i = 0; i < CadrDisp.Width; i += 16)
+                for (int i = 0; i < CadrDisp.Height; i += 16)
                 {
                     g.DrawImage(bm_TXT, new Rectangle(0, i, CadrDisp.Width, 15-f*Gam_C),
                         new Rectangle(0, i, CadrDisp.Width, 15-f*Gam_C), GraphicsUnit.Pixel);
@@ -222,6 +222,7 @@ namespace QP_V4
 
                 g.DrawImage(bm_ttt, new Rectangle(0, 0, CadrDisp.Width - (int)((float)(f * Gam_C*pr_n)), CadrDisp.Height),
                     new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+                bm_ttt.Dispose();
             }
 
             if (Code_EffC == 35)
@@ -1016,7 +1017,7 @@ namespace QP_V4
                 // Заморожвание жирное
                 int yyy = (int)((Math.Sin((double)(f * 2 * Math.PI) / CadrDisp.Width) + 1) * (CadrDisp.Height / 2 - 1) / 2);
 
-                g.DrawImage(bm_TXT, new Rectangle(0, yyy, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Height, CadrDisp.Height), GraphicsUnit.Pixel);
+                g.DrawImage(bm_TXT, new Rectangle(0, yyy, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
             }
             // bmm holds the text shifted right by f px, unscaled by Gam_C. Each 1-px column is
             // then moved down by a sine of its own x: one full period across the width, with the
@@ -1038,7 +1039,11 @@ namespace QP_V4
                     g.DrawImage(bmm, new Rectangle(i, yyy, 1, CadrDisp.Height), new Rectangle(i, 0, 1, CadrDisp.Height),
                         GraphicsUnit.Pixel);
                 }
+                ggg_tmp_C.Dispose();
+                bmm.Dispose();
             }
+            // Codes 34 and 43 to 57 made b_tmp_C and g_tmp_C for this frame alone.
+            if (g_tmp_C != null) { g_tmp_C.Dispose(); g_tmp_C = null; b_tmp_C.Dispose(); }
             // g is released before bm is returned or handed to bmp_3D, so nothing else draws
             // through it.
             g.Dispose();

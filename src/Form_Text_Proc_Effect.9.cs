@@ -207,9 +207,9 @@ namespace QP_V4
 				case 65:
 					iC = (CadrDisp.Height / 2) / Gam_C;
 					// Splits 360 degrees over the frames. With height 32 and Gam_C 2, iC is 8 and
-					// the array holds 45 points. If Gam_C is larger than half the height, iC is 0
-					// and this line throws.
-					LPC = new Point[360 / iC];
+					// the array holds 45 points. If Gam_C is larger than half the height, iC is 0:
+					// no frames, and no points.
+					if (iC > 0) LPC = new Point[360 / iC];
 					break;
 
 				case 66:
@@ -469,6 +469,8 @@ namespace QP_V4
 				bmV = new Bitmap(CadrDisp.Width, CadrDisp.Height);
 				g = System.Drawing.Graphics.FromImage(bmV);
 				g.DrawImage(bm_TXT, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(bm_TXT.Width - i - 1, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
+				g.Dispose();
+				vi.Dispose();
 				vi = bmV;
 
 				vi.Save(MS, System.Drawing.Imaging.ImageFormat.Png);
@@ -510,11 +512,11 @@ namespace QP_V4
 			Bitmap bmT = new Bitmap(bm.Width, bm.Height);
 			Graphics g = Graphics.FromImage(bmT);
 			for (int i = Ratio; i < bm.Width / 2; i++)
-				g.DrawImage(bm, new Rectangle(i, 0, 1, CadrDisp.Height + Ratio), new Rectangle(0, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
+				g.DrawImage(bm, new Rectangle(i, 0, 1, CadrDisp.Height + Ratio), new Rectangle(i, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
 
 			for (int i = bm.Width / 2; i < bm.Width - Ratio; i++)
-				g.DrawImage(bm, new Rectangle(i, 0, 1, CadrDisp.Height - Ratio), new Rectangle(0, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
-			return bm;
+				g.DrawImage(bm, new Rectangle(i, 0, 1, CadrDisp.Height - Ratio), new Rectangle(i, 0, 1, CadrDisp.Height), GraphicsUnit.Pixel);
+			return bmT;
 		}
 
 		public Point[] F_Spiral(int Width, int Height)
@@ -596,6 +598,7 @@ namespace QP_V4
 			gText.DrawImage(img, new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), new Rectangle(0, 0, CadrDisp.Width, CadrDisp.Height), GraphicsUnit.Pixel);
 
 			b3Dg.Dispose();
+			b3Dbm.Dispose();
 			gText.Dispose();
 			return bmTextWork;
 		}
