@@ -201,9 +201,9 @@ namespace QP_V4
                     OffsetLoc.Y = (CadrDisp.Width - bm_TXT.Width) / 2;
                 }
                 numD = (bm_TXT.Height + CadrDisp.Height) / Gam_D;
-                // This wave's length follows the text width, not the step count. It ends where
-                // it starts, so a frame taller than wide takes it round again.
-                LPD = F_Sin(bm_TXT.Width, 16D, 10D);
+                // This wave's length follows the text width, but Get_BitmapD reads LPD[f], so the
+                // path has at least one point per step.
+                LPD = F_Sin(Math.Max(bm_TXT.Width, numD), 16D, 10D);
             }
             if ((Code_EffD == 42) || (Code_EffD == 43))
             {
@@ -221,7 +221,7 @@ namespace QP_V4
                     OffsetLoc.Y = (CadrDisp.Width - bm_TXT.Width) / 2;
                 }
                 numD = (bm_TXT.Height + CadrDisp.Height) / Gam_D;
-                LPD = F_Sin(bm_TXT.Width, 16D, 10D);
+                LPD = F_Sin(Math.Max(bm_TXT.Width, numD), 16D, 10D);
             }
             if ((Code_EffD == 46) || (Code_EffD == 47))
             {

@@ -386,10 +386,10 @@ namespace QP_V4
 
             // 40) UpCircleLP_VrXAS,
             if (Code_EffD == 40)
-                gr.DrawImage(bm_TXT, new Rectangle(OffsetLoc.Y + LPD[f % LPD.Length].Y, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
+                gr.DrawImage(bm_TXT, new Rectangle(OffsetLoc.Y + LPD[f].Y, f * Gam_D - bm_TXT.Height, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
             // 41) BottomCircleLP_VrXAS,
             if (Code_EffD == 41)
-                gr.DrawImage(bm_TXT, new Rectangle(OffsetLoc.Y + LPD[f % LPD.Length].Y, CadrDisp.Height - f * Gam_D, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
+                gr.DrawImage(bm_TXT, new Rectangle(OffsetLoc.Y + LPD[f].Y, CadrDisp.Height - f * Gam_D, bm_TXT.Width, bm_TXT.Height), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
 
             // 42) RightCircleLP_ResizeYArc
             if (Code_EffD == 42)
@@ -399,10 +399,10 @@ namespace QP_V4
                 gr.DrawImage(bm_TXT, new Rectangle(CadrDisp.Width - f * Gam_D, OffsetLoc.Y - LPD[f].Y / 2, bm_TXT.Width + LPD[f].Y, bm_TXT.Height + LPD[f].Y), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
             // 44) RightCircleLP_ResizeXArc
             if (Code_EffD == 44)
-                gr.DrawImage(bm_TXT, new Rectangle(OffsetLoc.Y - LPD[f % LPD.Length].Y / 2, f * Gam_D - bm_TXT.Height, bm_TXT.Width + LPD[f % LPD.Length].Y, bm_TXT.Height + LPD[f % LPD.Length].Y), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
+                gr.DrawImage(bm_TXT, new Rectangle(OffsetLoc.Y - LPD[f].Y / 2, f * Gam_D - bm_TXT.Height, bm_TXT.Width + LPD[f].Y, bm_TXT.Height + LPD[f].Y), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
             // 45) RightCircleRP_ResizeXArc
             if (Code_EffD == 45)
-                gr.DrawImage(bm_TXT, new Rectangle(OffsetLoc.Y - LPD[f % LPD.Length].Y / 2, CadrDisp.Height - f * Gam_D, bm_TXT.Width + LPD[f % LPD.Length].Y, bm_TXT.Height + LPD[f % LPD.Length].Y), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
+                gr.DrawImage(bm_TXT, new Rectangle(OffsetLoc.Y - LPD[f].Y / 2, CadrDisp.Height - f * Gam_D, bm_TXT.Width + LPD[f].Y, bm_TXT.Height + LPD[f].Y), new Rectangle(0, 0, bm_TXT.Width, bm_TXT.Height), GraphicsUnit.Pixel);
 
             //46) RightCircleLP_Tutrn, 47) RightCircleRP_Tutrn
             if (Code_EffD == 46 || Code_EffD == 47)
