@@ -47,11 +47,11 @@ namespace QP_V4
             }
         }
 
-        /// <summary>Shows the error with the file's name and closes with Cancel.</summary>
-        private void Show_Error(string text)
+        /// <summary>Shows the error with the file's name and closes the converter with Cancel.</summary>
+        internal static void Show_Error(Form converter, string dir_Base, string text)
         {
             MessageBox.Show("خطا" + Environment.NewLine + Path.GetFileName(dir_Base) + Environment.NewLine + text);
-            DialogResult = DialogResult.Cancel;
+            converter.DialogResult = DialogResult.Cancel;
         }
 
         private void Form_Converter_Load(object sender, EventArgs e)
@@ -63,7 +63,7 @@ namespace QP_V4
             }
             catch (Exception ex)
             {
-                Show_Error(ex.Message);
+                Show_Error(this, dir_Base, ex.Message);
             }
         }
 
@@ -104,7 +104,7 @@ namespace QP_V4
             }
             else
             {
-                Show_Error("0 frames");
+                Show_Error(this, dir_Base, "0 frames");
             }
         }
 

@@ -133,8 +133,7 @@ namespace QP_V4
             }
             catch (Exception ex)
             {
-                MessageBox.Show("خطا" + Environment.NewLine + Path.GetFileName(this.dir_Base) + Environment.NewLine + ex.Message);
-                base.DialogResult = DialogResult.Cancel;
+                Form_Converter.Show_Error(this, this.dir_Base, ex.Message);
             }
         }
 
@@ -761,8 +760,7 @@ namespace QP_V4
                     this.timer1.Stop();
                     this.FileSave.Close();
                     this.Record = false;
-                    MessageBox.Show("خطا" + Environment.NewLine + Path.GetFileName(this.dir_Base) + Environment.NewLine + ex.Message);
-                    base.DialogResult = DialogResult.Cancel;
+                    Form_Converter.Show_Error(this, this.dir_Base, ex.Message);
                 }
             }
         }
